@@ -1,0 +1,88 @@
+using Xamarin.Forms;
+using ALNEVEX.ViewModels.Calculators;
+using ALNEVEX.Extensions;
+
+namespace ALNEVEX.Pages
+{
+    public partial class GrossNetCalculatorPage:ContentPage
+    {
+        public GrossNetCalculatorPage()
+        {
+            InitializeComponent();
+            // Runs after InitializeComponent so the page already exists when its back button title
+            // is cleared.
+            this.ClearBackButtonTitle();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            // Runs on every appearance, so returning to this page counts as a new visit.
+            this.TrackPage();
+        }
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            // A binding context of another type, or null, leaves the pickers untouched.
+            var viewModel = BindingContext as GrossNetCalculatorViewModel;
+            if (viewModel != null)
+            {
+                UpdateFromViewModel(viewModel);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds all six pickers from the view model each time the binding context changes, so
+        /// lists never keep stale entries from an earlier model.
+        /// </summary>
+        private void UpdateFromViewModel(GrossNetCalculatorViewModel viewModel )
+        {
+            // Items are cleared before SelectedIndex is set; setting the index after filling
+            // ensures it refers to the new list, and an index outside the new list's range would
+            // not select the intended entry.
+            TimeFramePicker.Items.Clear();
+            foreach(var item in viewModel.LocalizedTimeFrames)
+            {
+                TimeFramePicker.Items.Add(item);
+            }
+            TimeFramePicker.SelectedIndex = viewModel.TimeFrameIndex;
+
+            IncomeTypePicker.Items.Clear();
+            foreach (var item in viewModel.LocalizedIncomeTypes)
+            {
+                IncomeTypePicker.Items.Add(item);
+            }
+            IncomeTypePicker.SelectedIndex = viewModel.IncomeTypeIndex;
+
+            JobTypePicker.Items.Clear();
+            foreach (var item in viewModel.LocalizedJobTypes)
+            {
+                JobTypePicker.Items.Add(item);
+            }
+            JobTypePicker.SelectedIndex = viewModel.JobTypeIndex;
+
+            ProvincePicker.Items.Clear();
+            foreach (var item in viewModel.LocalizedProvinces)
+            {
+                ProvincePicker.Items.Add(item);
+            }
+            ProvincePicker.SelectedIndex = viewModel.ProvinceIndex;
+
+            CommuterAllowancePicker.Items.Clear();
+            foreach (var item in viewModel.LocalizedCommuterAllowances)
+            {
+                CommuterAllowancePicker.Items.Add(item);
+            }
+            CommuterAllowancePicker.SelectedIndex = viewModel.CommuterAllowanceIndex;
+
+            CommuterMonthFrequencyPicker.Items.Clear();
+            foreach (var item in viewModel.LocalizedCommuterMonthFrequencies)
+            {
+                CommuterMonthFrequencyPicker.Items.Add(item);
+            }
+            CommuterMonthFrequencyPicker.SelectedIndex = viewModel.CommuterMonthFrequencyIndex;
+        }
+    }
+}

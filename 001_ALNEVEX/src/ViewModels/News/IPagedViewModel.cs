@@ -1,0 +1,10 @@
+using System.Windows.Input;
+
+namespace ALNEVEX.ViewModels.News
+{
+    public interface IPagedViewModel
+    {
+        // Commands
+        ICommand NextPageCommand { get; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace ALNEVEX.Core.Services.Calculators.Models
+{
+    /// <summary>
+    /// Commuter inputs; the frequency is sent under the pendlereuro key.
+    /// </summary>
+    [DataContract]
+    public class GrossNetCommuterModel
+    {
+
+
+        [DataMember(Name = "pendlereuro")]
+        public CommuterMonthFrequency CommuterMonthFrequency { get; set; }
+
+        [DataMember(Name = "pendlerkm")]
+        public double CommuterKm { get; set; }
+
+        [DataMember(Name = "oeffizumutbar")]
+        public bool CommuterNoPublicTransport { get; set; }
+
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Views;
+using Android.Widget;
+using ALNEVEX.Droid.Helpers;
+using ALNEVEX.Views;
+using Java.Lang;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Color = Android.Graphics.Color;
+
+namespace ALNEVEX.Droid.Renderer
+{
+    public class IconTextItemCellRenderer : ViewCellRenderer
+    {
+        private class ViewHolder : Java.Lang.Object
+        {
+            public ImageView flag { get; set; }
+
+            public TextView country { get; set; }
+        }
+
+        private Android.Graphics.Typeface typeface;
+
+        /// <summary>
+        /// Read from application resources when the renderer is created, so the key must exist by
+        /// then.
+        /// </summary>
+        private Android.Graphics.Color textColor = ((Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["ALNEVEXBlue2"]).ToAndroid ();
+
+        protected override global::Android.Views.View GetCellCore (Cell item, global::Android.Views.View convertView, ViewGroup parent, Context context)
+        {
+            var sender = (IconTextItemCell)item;
+           
+            global::Android.Views.View view = convertView;
+            ViewHolder holder;
+            // A new row is inflated only when no recycled view is offered; recycled rows reuse the
+            // holder stored under the tag.
+            if (view == null)
+            {
+                var activity = context as Activity;
+                // The typeface is loaded once and shared by every row this renderer creates.
+                typeface = typeface ?? Android.Graphics.Typeface.CreateFromAsset (activity.Resources.Assets, "fonts/ptserif.ttf");
+                view = activity.LayoutInflater.Inflate (2131427359, parent, false);
+                CustomBackground.setBackground(view, GradientDrawableHelper.getLightGradientDrawable());
+                holder = new ViewHolder ();
+                holder.country = view.FindViewById<TextView>(2131230780);               
+                holder.flag = view.FindViewById<ImageView> (2131230779);
+                holder.country.SetTextColor (textColor);
+                holder.country.Typeface = typeface;
+                // The same tag key must be used when reading the holder back for recycled rows.
+                view.SetTag (2131230778, holder);
+            } 
+            else
+            {
+                holder = view.GetTag (2131230778) as ViewHolder;
+            }
+
+            // Text is set on every call, because a recycled row may still show another item's
+            // text.
+            holder.country.Text = sender.Text;
+            if (!string.IsNullOrWhiteSpace (sender.Icon)) {
+                // The continuation runs on the captured UI context so the ImageView is touched on
+                // the UI thread.
+                ResourceManager.GetBitmapAsync (context.Resources, sender.Icon).ContinueWith (t => {
+                    var bitmap = t.Result;
+                    // A recycled row may get a bitmap from an older request if loads finish out of
+                    // order.
+                    if (bitmap != null) {
+                        holder.flag.SetImageBitmap (bitmap);
+                        bitmap.Dispose ();
+                    } else {
+                        holder.flag.SetImageBitmap (null);
+                    }
+                }, TaskScheduler.FromCurrentSynchronizationContext ());
+            } else {
+                // Cleared so a recycled row does not keep a previous item's icon.
+                holder.flag.SetImageBitmap (null);
+            }
+            return view;
+        }
+
+    }
+}
