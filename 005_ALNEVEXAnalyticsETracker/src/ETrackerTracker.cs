@@ -1,5 +1,3 @@
-using ALNEVEX.Analytics.Trackers;
-
 namespace ALNEVEX.Analytics.ETracker
 {
     /// <summary>

@@ -45,7 +45,7 @@ namespace ALNEVEX.Core.Extensions
             self.Eu = c.Eu;
             self.Tobacco = c.TobaccoHtmlType;
             self.Alcohol = c.AlcoholHtmlType;
-            self.Medication = c.MeatHtmlType;
+            self.Medication = c.MedicationHtmlType;
             self.Dogs_petcats = c.Dogs_petcatsHtmlType;
             self.Birds = c.BirdsHtmlType;
             self.Other_pets = c.Other_petsHtmlType;

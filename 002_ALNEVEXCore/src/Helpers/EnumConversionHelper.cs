@@ -24,7 +24,7 @@ namespace ALNEVEX.Core.Helpers
         /// Returns default(T) when no member's EnumMember value equals str. The match is exact and
         /// case-sensitive.
         /// </summary>
-        public static T ToEnum<T>(string str)
+        public static T ToEnum<T>(this string str)
         {
             var enumType = typeof(T);
             foreach (var name in Enum.GetNames(enumType))

@@ -9,7 +9,6 @@ using SQLiteNetExtensions;
 using SQLiteNetExtensions.Extensions;
 
 using ALNEVEX.Core.Database;
-using ALNEVEX.Core.Database.Contracts;
 using ALNEVEX.Core.Database.Entities;
 
 using ALNEVEX.Core.Extensions;
@@ -17,7 +16,6 @@ using ALNEVEX.Core.Extensions;
 using ALNEVEX.Core.Importers.Common;
 
 using ALNEVEX.Core.Services.Common;
-using ALNEVEX.Core.Services.Overviews.Contracts;
 using ALNEVEX.Core.Services.Overviews.Models;
 
 namespace ALNEVEX.Core.Importers.Overviews
