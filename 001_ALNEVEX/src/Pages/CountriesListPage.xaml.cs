@@ -3,6 +3,7 @@ using ALNEVEX.ViewModels.Duty;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using ListView = Xamarin.Forms.ListView;
 
 namespace ALNEVEX.Pages
 {

@@ -1,8 +1,5 @@
 using System;
 using ALNEVEX.ViewModels.Duty;
-using ALNEVEX.Services;
-using ALNEVEX.Core.Abstractions.Services;
-using ALNEVEX.ViewModels.XLabs;
 using XLabs.Ioc;
 using ALNEVEX.Extensions;
 

@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using ALNEVEX.Analytics.Models;
 using ALNEVEX.Extensions;
 using ALNEVEX.Helpers;
 

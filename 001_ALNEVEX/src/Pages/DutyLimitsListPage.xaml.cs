@@ -3,7 +3,6 @@ namespace ALNEVEX.Pages
     #region
 
     using ALNEVEX.Extensions;
-    using ALNEVEX.Infrastructure;
     using ALNEVEX.Models;
     using ALNEVEX.ViewModels;
     using ALNEVEX.ViewModels.Duty;

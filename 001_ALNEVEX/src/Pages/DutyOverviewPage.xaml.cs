@@ -1,8 +1,4 @@
-using ALNEVEX.Controls;
-using ALNEVEX.Data;
-using ALNEVEX.Enums;
 using ALNEVEX.Extensions;
-using ALNEVEX.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,11 +1,6 @@
 using ALNEVEX.ValueConverters;
-using ALNEVEX.UserControls;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
-using ALNEVEX.Common.Models;
-using ALNEVEX.Common;
-using ALNEVEX.Common.Extensions;
-using ALNEVEX.Common.WebServices;
 using ALNEVEX.Extensions;
 using ALNEVEX.Analytics;
 

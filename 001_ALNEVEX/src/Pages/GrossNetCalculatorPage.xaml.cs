@@ -9,6 +9,27 @@ namespace ALNEVEX.Pages
         public GrossNetCalculatorPage()
         {
             InitializeComponent();
+
+            this.Title = "Wo bleibt mein Geld?";
+
+            // Setting Picker Text Colors
+            this.YearPicker.TextColor = ContentPageModel.TextColor;
+            this.TimeFramePicker.TextColor = ContentPageModel.TextColor;
+            this.IncomeTypePicker.TextColor = ContentPageModel.TextColor;
+            this.JobTypePicker.TextColor = ContentPageModel.TextColor;
+            this.ProvincePicker.TextColor = ContentPageModel.TextColor;
+            this.CommuterAllowancePicker.TextColor = ContentPageModel.TextColor;
+            this.CommuterMonthFrequencyPicker.TextColor = ContentPageModel.TextColor;
+
+            // Setting Picker TextWhite Colors
+            this.YearPicker.TextWhiteColor = Color.White;
+            this.TimeFramePicker.TextWhiteColor = Color.White;
+            this.IncomeTypePicker.TextWhiteColor = Color.White;
+            this.JobTypePicker.TextWhiteColor = Color.White;
+            this.ProvincePicker.TextWhiteColor = Color.White;
+            this.CommuterAllowancePicker.TextWhiteColor = Color.White;
+            this.CommuterMonthFrequencyPicker.TextWhiteColor = Color.White;
+
             // Runs after InitializeComponent so the page already exists when its back button title
             // is cleared.
             this.ClearBackButtonTitle();

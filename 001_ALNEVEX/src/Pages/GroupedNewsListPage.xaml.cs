@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using ALNEVEX.Core.Models;
 using ALNEVEX.Extensions;
 using ALNEVEX.Models;
 using ALNEVEX.ViewModels.News;
@@ -9,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ALNEVEX.Pages
 {
-	[XamlFilePath("Pages\\GroupedNewsListPage.xaml")]
 	public partial class GroupedNewsListPage : OnlineAwareNewsPage
 	{
 		public GroupedNewsListPage ()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using ALNEVEX.Extensions;
 using ALNEVEX.Models;
 using ALNEVEX.Mvvm;
-using ALNEVEX.Services;
 using ALNEVEX.ViewModels.Offices;
 using ALNEVEX.Views;
 

@@ -5,7 +5,6 @@ using ALNEVEX.Views;
 
 namespace ALNEVEX.Pages
 {
-    [XamlFilePathAttribute("Pages\\TempGrossNetCalculatorPage.xaml")]
     public partial class TempGrossNetCalculatorPage : ContentPage
     {
         public TempGrossNetCalculatorPage()

@@ -4,6 +4,7 @@ using ALNEVEX.Mvvm;
 using ALNEVEX.Views;
 using XLabs.Ioc;
 using Xamarin.Forms;
+using MenuItem = ALNEVEX.Models.MenuItem;
 using ALNEVEX.Models;
 using System.Collections.ObjectModel;
 using ALNEVEX.Resources;

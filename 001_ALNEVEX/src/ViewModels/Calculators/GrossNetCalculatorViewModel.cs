@@ -6,7 +6,6 @@ using ALNEVEX.Core.Services.Calculators.Models;
 using ALNEVEX.Extensions;
 using ALNEVEX.Models;
 using ALNEVEX.Mvvm;
-using ALNEVEX.Views.Calculators;
 using Xamarin.Forms;
 using XLabs.Ioc;
 using System;
@@ -326,7 +325,7 @@ namespace ALNEVEX.ViewModels.Calculators
             // CreateParameters falls back to the first province.
             _incomeTypeIndex = 0;
             _jobTypeIndex = 0;
-            _provinceIndex = Array.FindIndex(_provinces, p => p == Province.VIC);
+            _provinceIndex = Array.FindIndex(_provinces, p => p == Province.Vienna);
             _commuterAllowanceIndex = 0;
             _commuterMonthFrequencyIndex = 0;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using ALNEVEX.Converters;
 using ALNEVEX.Core.Database.Entities;
 using ALNEVEX.Extensions;
 using ALNEVEX.Models;

@@ -8,7 +8,6 @@ using ALNEVEX.Resources.Localization;
 using ALNEVEX.Core.Services.Duty.Models;
 using ALNEVEX.Core.Services.Duty;
 using Xamarin.Forms;
-using ALNEVEX.Models.Duty;
 
 namespace ALNEVEX.ViewModels.Duty
 {

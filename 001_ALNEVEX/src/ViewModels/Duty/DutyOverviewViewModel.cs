@@ -1,5 +1,4 @@
 using System;
-using ALNEVEX.Core.Services.Analytics;
 using XLabs.Ioc;
 using ALNEVEX.Extensions;
 using Xamarin.Forms;
@@ -7,7 +6,6 @@ using ALNEVEX.Mvvm;
 using ALNEVEX.Views;
 using Plugin.Settings;
 using ALNEVEX.Analytics;
-using ALNEVEX.Models.MenuItems;
 using ALNEVEX.Configurations;
 using ALNEVEX.Helpers;
 using ALNEVEX.Resources;

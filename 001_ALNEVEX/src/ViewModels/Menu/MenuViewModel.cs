@@ -5,6 +5,7 @@ using ALNEVEX.Configurations;
 using ALNEVEX.Models;
 using ALNEVEX.Mvvm;
 using Xamarin.Forms;
+using MenuItem = ALNEVEX.Models.MenuItem;
 
 namespace ALNEVEX.ViewModels.Menu
 {
