@@ -1,4 +1,7 @@
 using ALNEVEX.Helpers;
+using Xamarin.Forms;
+
+[assembly: Dependency(typeof(ALNEVEX.Droid.Helpers.BaseUrlDroid))]
 
 namespace ALNEVEX.Droid.Helpers
 {

@@ -8,6 +8,7 @@ using ALNEVEX.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CustomEntry), typeof(ALNEVEX.Droid.Renderer.CustomEntryRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class CustomEntryRenderer

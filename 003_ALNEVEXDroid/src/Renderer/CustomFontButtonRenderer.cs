@@ -7,6 +7,7 @@ using Android.Graphics;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CustomFontButton), typeof(ALNEVEX.Droid.Renderer.CustomFontButtonRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class CustomFontButtonRenderer

@@ -9,6 +9,7 @@ using Android.Util;
 using Android.Widget;
 using Typeface = Android.Graphics.Typeface;
 
+[assembly: ExportRenderer(typeof(CustomFontLabel), typeof(ALNEVEX.Droid.Renderer.CustomFontLabelRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class CustomFontLabelRenderer

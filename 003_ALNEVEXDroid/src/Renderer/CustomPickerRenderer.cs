@@ -11,6 +11,7 @@ using Xamarin.Forms.Platform.Android;
 using Color = Xamarin.Forms.Color;
 using Typeface = Android.Graphics.Typeface;
 
+[assembly: ExportRenderer(typeof(CustomPicker), typeof(ALNEVEX.Droid.Renderer.CustomPickerRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class CustomPickerRenderer

@@ -8,6 +8,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(GradientContentView), typeof(ALNEVEX.Droid.Renderer.GradientContentViewRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class GradientContentViewRenderer

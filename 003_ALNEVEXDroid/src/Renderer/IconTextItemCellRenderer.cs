@@ -13,6 +13,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(IconTextItemCell), typeof(ALNEVEX.Droid.Renderer.IconTextItemCellRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     public class IconTextItemCellRenderer : ViewCellRenderer

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(NewsItemCell), typeof(ALNEVEX.Droid.Renderer.NewsItemRenderer))]
 namespace ALNEVEX.Droid.Renderer
 {
     /// <summary>

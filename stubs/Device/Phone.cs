@@ -1,0 +1,326 @@
+// Stand-in for the phone. It does the host's part and no more: creates the app's [Application]
+// class and calls OnCreate, then its MainLauncher activity and calls OnCreate, runs the main
+// thread, shows the page on screen as text and takes commands:
+//   tap N, type N TEXT, pick N INDEX, set N VALUE, scroll N, refresh N, back, menu, screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+using AApplication = Android.App.Application;
+
+namespace Device
+{
+    public class Phone
+    {
+        private static Thread _mainThread;
+        private readonly List<Action> _actions = new List<Action>();
+        private readonly HashSet<Cell> _appeared = new HashSet<Cell>();
+
+        /// <summary>
+        /// Starts the app in this process on the phone's main thread and waits until it settles.
+        /// </summary>
+        public static Phone Start()
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
+            if (_mainThread == null)
+            {
+                MainThread.UnhandledException += e => Console.WriteLine("[error] " + e);
+                _mainThread = new Thread(MainThread.Run) { IsBackground = true, Name = "main" };
+                _mainThread.Start();
+            }
+            var app = Assembly.Load("ALNEVEX.Droid");
+            var applicationType = app.GetTypes().Single(t => t.GetCustomAttribute<Android.App.ApplicationAttribute>() != null);
+            var activityType = app.GetTypes().Single(t => t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
+            var phone = new Phone();
+            phone.Run(() =>
+            {
+                var application = (AApplication)Activator.CreateInstance(applicationType, IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
+                AApplication.Attach(application);
+                application.OnCreate();
+                var activity = (Android.App.Activity)Activator.CreateInstance(activityType);
+                activity.PerformCreate(null);
+            });
+            return phone;
+        }
+
+        /// <summary>
+        /// Runs the action on the main thread, then lets pending work settle.
+        /// </summary>
+        public void Run(Action action)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                MainThread.Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                Console.WriteLine("[error] " + error.Message);
+            }
+            Settle();
+        }
+
+        /// <summary>
+        /// Waits (at most 15 s) until the main thread has had nothing to do for half a second.
+        /// </summary>
+        public static void Settle()
+        {
+            var end = DateTime.UtcNow.AddSeconds(15);
+            while (DateTime.UtcNow < end && (MainThread.Pending > 0 || DateTime.UtcNow - MainThread.LastActivity < TimeSpan.FromMilliseconds(500)))
+            {
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Carries out one command and gives the screen after it.
+        /// </summary>
+        public string Do(string command)
+        {
+            var parts = command.Trim().Split(new[] { ' ' }, 3);
+            Action Target(int index) => _actions[int.Parse(parts[1]) - 1 + index];
+            var root = FormsApplicationActivity.Current.MainPage as MasterDetailPage;
+            switch (parts[0])
+            {
+                case "tap": Run(Target(0)); break;
+                case "type": Run(() => ((Entry)Elements[int.Parse(parts[1]) - 1]).Text = parts.Length > 2 ? parts[2] : ""); break;
+                case "pick": Run(() => ((Picker)Elements[int.Parse(parts[1]) - 1]).SelectedIndex = int.Parse(parts[2])); break;
+                case "set":
+                    Run(() =>
+                    {
+                        var element = Elements[int.Parse(parts[1]) - 1];
+                        var value = double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture);
+                        if (element is Slider slider) slider.Value = value; else ((Stepper)element).Value = value;
+                    });
+                    break;
+                case "scroll": Run(() => Appear((ListView)Elements[int.Parse(parts[1]) - 1], int.MaxValue)); break;
+                case "refresh": Run(() => ((ListView)Elements[int.Parse(parts[1]) - 1]).SendRefreshing()); break;
+                case "back": Run(() => FormsApplicationActivity.Current.MainPage.SendBackButtonPressed()); break;
+                case "menu": Run(() => root.IsPresented = !root.IsPresented); break;
+                case "screen": break;
+                default: return "unknown command: " + command;
+            }
+            return Screen();
+        }
+
+        private List<object> Elements { get; } = new List<object>();
+
+        /// <summary>
+        /// The page on screen as text: the menu while it is open, else the top page of the shown
+        /// section. Elements a user can act on are numbered [n]; shown lists raise appearing for
+        /// their first 8 rows.
+        /// </summary>
+        public string Screen()
+        {
+            string text = null;
+            Run(() => Render());
+            MainThread.Post(() => text = Render());
+            Settle();
+            return text;
+        }
+
+        private string Render()
+        {
+            _actions.Clear();
+            Elements.Clear();
+            var page = FormsApplicationActivity.ShownPages().Last(p => !(p is MasterDetailPage || p is NavigationPage));
+            var root = FormsApplicationActivity.Current.MainPage as MasterDetailPage;
+            if (root != null && root.IsPresented)
+            {
+                page = root.Master;
+            }
+            var text = new StringBuilder();
+            text.AppendLine("== " + page.Title);
+            if (page is ContentPage content)
+            {
+                Walk(content.Content, text);
+            }
+            foreach (var item in page.ToolbarItems)
+            {
+                Line(text, item, "(Toolbar) " + item.Text, () => ((IMenuItemController)item).Activate());
+            }
+            return text.ToString().TrimEnd();
+        }
+
+        private void Line(StringBuilder text, object element, string line, Action action)
+        {
+            if (action != null)
+            {
+                _actions.Add(action);
+                Elements.Add(element);
+                text.Append($"[{_actions.Count}] ");
+            }
+            text.AppendLine(line);
+        }
+
+        private void Walk(Element element, StringBuilder text)
+        {
+            if (element == null || element is VisualElement visual && !visual.IsVisible)
+            {
+                return;
+            }
+            var view = element as View;
+            var taps = view?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+            if (taps != null && taps.Any())
+            {
+                Line(text, element, string.Join(" · ", Texts(element)), () => taps.ForEach(t => t.SendTapped(view)));
+                return;
+            }
+            switch (element)
+            {
+                case Label label:
+                    var labelText = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrWhiteSpace(labelText)) text.AppendLine(labelText);
+                    return;
+                case Button button:
+                    Line(text, button, "(Button) " + button.Text, () => button.SendClicked());
+                    return;
+                case Entry entry:
+                    Line(text, entry, $"(Entry) {entry.Placeholder}: {entry.Text}", () => entry.Focus());
+                    return;
+                case Picker picker:
+                    Line(text, picker, $"(Picker) {picker.Title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")}", () => picker.Focus());
+                    return;
+                case Switch toggle:
+                    Line(text, toggle, "(Switch) " + (toggle.IsToggled ? "on" : "off"), () => toggle.IsToggled = !toggle.IsToggled);
+                    return;
+                case Slider slider:
+                    Line(text, slider, "(Slider) " + slider.Value, () => { });
+                    return;
+                case Stepper stepper:
+                    Line(text, stepper, "(Stepper) " + stepper.Value, () => { });
+                    return;
+                case WebView web:
+                    WebText(web, text);
+                    return;
+                case Xamarin.Forms.Maps.Map map:
+                    foreach (var pin in map.Pins) text.AppendLine($"(Pin) {pin.Label}, {pin.Address}");
+                    return;
+                case ListView list:
+                    ListText(list, text);
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+            {
+                Walk(child, text);
+            }
+        }
+
+        private static IEnumerable<string> Texts(Element element)
+        {
+            if (element is VisualElement visual && !visual.IsVisible) yield break;
+            if (element is Label label && !string.IsNullOrWhiteSpace(label.FormattedText?.ToString() ?? label.Text)) yield return label.FormattedText?.ToString() ?? label.Text;
+            if (element is Button button) yield return button.Text;
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                foreach (var t in Texts(child)) yield return t;
+        }
+
+        private void WebText(WebView web, StringBuilder text)
+        {
+            if (web.Source is UrlWebViewSource url)
+            {
+                text.AppendLine("(Web) " + url.Url);
+                return;
+            }
+            var html = (web.Source as HtmlWebViewSource)?.Html ?? "";
+            html = Regex.Replace(html, "<[^>]*display:\\s*none[^>]*>.*?</(h1|p|figure|div)>", "", RegexOptions.Singleline);
+            var body = Regex.Replace(Regex.Replace(html, "<head>.*?</head>|<[^>]+>", " ", RegexOptions.Singleline), "\\s+", " ").Trim();
+            text.AppendLine("(Web) " + System.Net.WebUtility.HtmlDecode(body));
+            foreach (Match link in Regex.Matches(html, "<a [^>]*href=\"([^\"]+)\"[^>]*>(.*?)</a>", RegexOptions.Singleline))
+            {
+                var href = System.Net.WebUtility.HtmlDecode(link.Groups[1].Value);
+                Line(text, web, $"(Link) {Regex.Replace(link.Groups[2].Value, "<[^>]+>", "")} -> {href}", () =>
+                {
+                    var args = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, href);
+                    ((IWebViewController)web).SendNavigating(args);
+                    if (!args.Cancel) web.Source = new UrlWebViewSource { Url = href };
+                });
+            }
+        }
+
+        private void ListText(ListView list, StringBuilder text)
+        {
+            Line(text, list, "(List)", () => { });
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            var shown = 0;
+            if (list.IsGroupingEnabled)
+            {
+                for (var g = 0; g < items.Count; g++)
+                {
+                    var group = items.GetGroup(g);
+                    text.AppendLine("-- " + string.Join(" · ", CellTexts(group.HeaderContent)));
+                    for (var i = 0; i < group.Count; i++)
+                    {
+                        var (gi, ii, cell) = (g, i, group[i]);
+                        Line(text, cell, "  " + string.Join(" · ", CellTexts(cell)), () => list.NotifyRowTapped(gi, ii, cell));
+                        shown++;
+                    }
+                }
+            }
+            else
+            {
+                for (var i = 0; i < items.Count; i++)
+                {
+                    var (index, cell) = (i, items[i]);
+                    Line(text, cell, "  " + string.Join(" · ", CellTexts(cell)), () => list.NotifyRowTapped(index, cell));
+                }
+            }
+            Appear(list, 8);
+        }
+
+        /// <summary>
+        /// Raises appearing for the list's first rows that have not appeared yet.
+        /// </summary>
+        private void Appear(ListView list, int rows)
+        {
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            IEnumerable<Cell> cells = list.IsGroupingEnabled
+                ? Enumerable.Range(0, items.Count).SelectMany(g => { var group = items.GetGroup(g); return Enumerable.Range(0, group.Count).Select(i => group[i]); })
+                : Enumerable.Range(0, items.Count).Select(i => items[i]);
+            foreach (var cell in cells.Take(rows).ToList())
+            {
+                if (_appeared.Add(cell))
+                {
+                    list.SendCellAppearing(cell);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A row with a Forms view shows that view's texts; one without is drawn by the app's
+        /// registered renderer, and shows the visible texts of the native row it builds.
+        /// </summary>
+        private static IEnumerable<string> CellTexts(Cell cell)
+        {
+            switch (cell)
+            {
+                case null:
+                    return Enumerable.Empty<string>();
+                case TextCell textCell:
+                    return new[] { textCell.Text, textCell.Detail }.Where(t => !string.IsNullOrWhiteSpace(t));
+                case ViewCell viewCell when viewCell.View != null:
+                    return Texts(viewCell.View);
+            }
+            var renderer = Registrar.Registered.GetHandlerForObject<CellRenderer>(cell);
+            var native = renderer?.GetCell(cell, null, new Android.Widget.FrameLayout(), Forms.Context);
+            return NativeTexts(native);
+        }
+
+        private static IEnumerable<string> NativeTexts(Android.Views.View view)
+        {
+            if (view == null || view.Visibility != Android.Views.ViewStates.Visible) yield break;
+            if (view is Android.Widget.TextView text && !string.IsNullOrWhiteSpace(text.Text)) yield return text.Text;
+            if (view is Android.Views.ViewGroup group)
+                foreach (var child in group.Children)
+                    foreach (var t in NativeTexts(child)) yield return t;
+        }
+    }
+}
