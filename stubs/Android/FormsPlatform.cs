@@ -301,6 +301,7 @@ namespace Xamarin.Forms.Platform.Android
             _shown.AddRange(now);
             foreach (var page in appearing)
             {
+                page.IsPlatformEnabled = true;
                 page.SendAppearing();
             }
         }

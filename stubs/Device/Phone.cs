@@ -88,6 +88,10 @@ namespace Device
             var parts = command.Trim().Split(new[] { ' ' }, 3);
             Action Target(int index) => _actions[int.Parse(parts[1]) - 1 + index];
             var root = FormsApplicationActivity.Current.MainPage as MasterDetailPage;
+            if (parts.Length > 1 && (!int.TryParse(parts[1], out var number) || number < 1 || number > _actions.Count))
+            {
+                return "no element " + parts[1];
+            }
             switch (parts[0])
             {
                 case "tap": Run(Target(0)); break;
@@ -234,6 +238,10 @@ namespace Device
             html = Regex.Replace(html, "<[^>]*display:\\s*none[^>]*>.*?</(h1|p|figure|div)>", "", RegexOptions.Singleline);
             var body = Regex.Replace(Regex.Replace(html, "<head>.*?</head>|<[^>]+>", " ", RegexOptions.Singleline), "\\s+", " ").Trim();
             text.AppendLine("(Web) " + System.Net.WebUtility.HtmlDecode(body));
+            foreach (Match image in Regex.Matches(html, "<img [^>]*src=\"([^\"]+)\""))
+            {
+                text.AppendLine("(Image) " + System.Net.WebUtility.HtmlDecode(image.Groups[1].Value));
+            }
             foreach (Match link in Regex.Matches(html, "<a [^>]*href=\"([^\"]+)\"[^>]*>(.*?)</a>", RegexOptions.Singleline))
             {
                 var href = System.Net.WebUtility.HtmlDecode(link.Groups[1].Value);
