@@ -257,6 +257,7 @@ namespace Device
         private void ListText(ListView list, StringBuilder text)
         {
             Line(text, list, "(List)", () => { });
+            Walk(((IListViewController)list).HeaderElement, text);
             var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
             var shown = 0;
             if (list.IsGroupingEnabled)
@@ -281,6 +282,7 @@ namespace Device
                     Line(text, cell, "  " + string.Join(" · ", CellTexts(cell)), () => list.NotifyRowTapped(index, cell));
                 }
             }
+            Walk(((IListViewController)list).FooterElement, text);
             Appear(list, 8);
         }
 
