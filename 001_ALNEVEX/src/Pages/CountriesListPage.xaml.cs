@@ -7,7 +7,7 @@ using ListView = Xamarin.Forms.ListView;
 
 namespace ALNEVEX.Pages
 {
-	public partial class CountriesListPage : ContentPage
+	public partial class CountriesListPage : Mvvm.BaseView
 	{
 		public CountriesListPage()
 		{

@@ -4,7 +4,7 @@ using ALNEVEX.Extensions;
 
 namespace ALNEVEX.Pages
 {
-    public partial class GrossNetCalculatorPage:ContentPage
+    public partial class GrossNetCalculatorPage:Mvvm.BaseView
     {
         public GrossNetCalculatorPage()
         {
