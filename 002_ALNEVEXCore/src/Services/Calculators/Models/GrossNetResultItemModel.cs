@@ -29,83 +29,82 @@ namespace ALNEVEX.Core.Services.Calculators.Models
     }
 
     /// <summary>
-    /// These members hide the base members, so a reference typed as the base class reads the base
-    /// values, which stay zero when only the yearly keys are filled. The base members keep their
-    /// own keys, so both key sets serialize.
+    /// These members read the yearly keys into the base members, so a reference typed as the base
+    /// class reads the same values.
     /// </summary>
     [DataContract]
     public class GrossNetResultItemModelJahr : GrossNetResultItemModel
     {
         [DataMember(Name = "svjahr")]
-        public double EmployeeSocialInsurance { get; set; }
+        public double EmployeeSocialInsurance { get => base.EmployeeSocialInsurance; set => base.EmployeeSocialInsurance = value; }
         [DataMember(Name = "lstjahr")]
-        public double EmployeeWageTax { get; set; }
+        public double EmployeeWageTax { get => base.EmployeeWageTax; set => base.EmployeeWageTax = value; }
         [DataMember(Name = "nettojahr")]
-        public double EmployeeNet { get; set; }
+        public double EmployeeNet { get => base.EmployeeNet; set => base.EmployeeNet = value; }
         [DataMember(Name = "dbjahr")]
-        public double EmployerContribution { get; set; }
+        public double EmployerContribution { get => base.EmployerContribution; set => base.EmployerContribution = value; }
         [DataMember(Name = "dzjahr")]
-        public double EmployerContributionAddition { get; set; }
+        public double EmployerContributionAddition { get => base.EmployerContributionAddition; set => base.EmployerContributionAddition = value; }
         [DataMember(Name = "kostjahr")]
-        public double EmployerMunicipalTax { get; set; }
+        public double EmployerMunicipalTax { get => base.EmployerMunicipalTax; set => base.EmployerMunicipalTax = value; }
         [DataMember(Name = "svdgjahr")]
-        public double EmployerSocialInsurance { get; set; }
+        public double EmployerSocialInsurance { get => base.EmployerSocialInsurance; set => base.EmployerSocialInsurance = value; }
         [DataMember(Name = "mvkjahr")]
-        public double EmployerPensionPlan { get; set; }
+        public double EmployerPensionPlan { get => base.EmployerPensionPlan; set => base.EmployerPensionPlan = value; }
         [DataMember(Name = "dgabgjahr")]
-        public double EmployerSum { get; set; }
+        public double EmployerSum { get => base.EmployerSum; set => base.EmployerSum = value; }
     }
 
     /// <summary>
-    /// Same hiding as the yearly type, for the first special payment keys.
+    /// As the yearly type, for the first special payment keys.
     /// </summary>
     [DataContract]
     public class GrossNetResultItemModelSz1 : GrossNetResultItemModel
     {
         [DataMember(Name = "svsz1")]
-        public double EmployeeSocialInsurance { get; set; }
+        public double EmployeeSocialInsurance { get => base.EmployeeSocialInsurance; set => base.EmployeeSocialInsurance = value; }
         [DataMember(Name = "lstsz1")]
-        public double EmployeeWageTax { get; set; }
+        public double EmployeeWageTax { get => base.EmployeeWageTax; set => base.EmployeeWageTax = value; }
         [DataMember(Name = "nettosz1")]
-        public double EmployeeNet { get; set; }
+        public double EmployeeNet { get => base.EmployeeNet; set => base.EmployeeNet = value; }
         [DataMember(Name = "dbsz1")]
-        public double EmployerContribution { get; set; }
+        public double EmployerContribution { get => base.EmployerContribution; set => base.EmployerContribution = value; }
         [DataMember(Name = "dzsz1")]
-        public double EmployerContributionAddition { get; set; }
+        public double EmployerContributionAddition { get => base.EmployerContributionAddition; set => base.EmployerContributionAddition = value; }
         [DataMember(Name = "kostsz1")]
-        public double EmployerMunicipalTax { get; set; }
+        public double EmployerMunicipalTax { get => base.EmployerMunicipalTax; set => base.EmployerMunicipalTax = value; }
         [DataMember(Name = "svdgsz1")]
-        public double EmployerSocialInsurance { get; set; }
+        public double EmployerSocialInsurance { get => base.EmployerSocialInsurance; set => base.EmployerSocialInsurance = value; }
         [DataMember(Name = "mvksz1")]
-        public double EmployerPensionPlan { get; set; }
+        public double EmployerPensionPlan { get => base.EmployerPensionPlan; set => base.EmployerPensionPlan = value; }
         [DataMember(Name = "dgabgsz1")]
-        public double EmployerSum { get; set; }
+        public double EmployerSum { get => base.EmployerSum; set => base.EmployerSum = value; }
 
     }
     /// <summary>
-    /// Same hiding as the yearly type, for the second special payment keys.
+    /// As the yearly type, for the second special payment keys.
     /// </summary>
     [DataContract]
     public class GrossNetResultItemModelSz2 : GrossNetResultItemModel
     {
         [DataMember(Name = "svsz2")]
-        public double EmployeeSocialInsurance { get; set; }
+        public double EmployeeSocialInsurance { get => base.EmployeeSocialInsurance; set => base.EmployeeSocialInsurance = value; }
         [DataMember(Name = "lstsz2")]
-        public double EmployeeWageTax { get; set; }
+        public double EmployeeWageTax { get => base.EmployeeWageTax; set => base.EmployeeWageTax = value; }
         [DataMember(Name = "nettosz2")]
-        public double EmployeeNet { get; set; }
+        public double EmployeeNet { get => base.EmployeeNet; set => base.EmployeeNet = value; }
         [DataMember(Name = "dbsz2")]
-        public double EmployerContribution { get; set; }
+        public double EmployerContribution { get => base.EmployerContribution; set => base.EmployerContribution = value; }
         [DataMember(Name = "dzsz2")]
-        public double EmployerContributionAddition { get; set; }
+        public double EmployerContributionAddition { get => base.EmployerContributionAddition; set => base.EmployerContributionAddition = value; }
         [DataMember(Name = "kostsz2")]
-        public double EmployerMunicipalTax { get; set; }
+        public double EmployerMunicipalTax { get => base.EmployerMunicipalTax; set => base.EmployerMunicipalTax = value; }
         [DataMember(Name = "svdgsz2")]
-        public double EmployerSocialInsurance { get; set; }
+        public double EmployerSocialInsurance { get => base.EmployerSocialInsurance; set => base.EmployerSocialInsurance = value; }
         [DataMember(Name = "mvksz2")]
-        public double EmployerPensionPlan { get; set; }
+        public double EmployerPensionPlan { get => base.EmployerPensionPlan; set => base.EmployerPensionPlan = value; }
         [DataMember(Name = "dgabgsz2")]
-        public double EmployerSum { get; set; }
+        public double EmployerSum { get => base.EmployerSum; set => base.EmployerSum = value; }
 
     }
 }
