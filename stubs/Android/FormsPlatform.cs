@@ -195,6 +195,12 @@ namespace Xamarin.Forms.Platform.Android
         public static int Pending => _pending;
 
         /// <summary>
+        /// The async void methods started on the main thread that have not finished yet.
+        /// </summary>
+        public static int Operations => _operations;
+        private static int _operations;
+
+        /// <summary>
         /// Errors an action threw, as Android would report them.
         /// </summary>
         public static event Action<Exception> UnhandledException;
@@ -248,6 +254,10 @@ namespace Xamarin.Forms.Platform.Android
             }
 
             public override SynchronizationContext CreateCopy() => this;
+
+            public override void OperationStarted() => Interlocked.Increment(ref _operations);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref _operations);
         }
     }
 

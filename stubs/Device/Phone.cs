@@ -4,6 +4,7 @@
 //   tap N, type N TEXT, pick N INDEX, set N VALUE, scroll N, refresh N, back, menu, screen.
 using System;
 using System.Collections.Generic;
+using DiagnosticListener = System.Diagnostics.DiagnosticListener;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,7 @@ namespace Device
     public class Phone
     {
         private static Thread _mainThread;
+        private static int _requests;
         private readonly List<Action> _actions = new List<Action>();
         private readonly HashSet<Cell> _appeared = new HashSet<Cell>();
 
@@ -32,6 +34,17 @@ namespace Device
             if (_mainThread == null)
             {
                 MainThread.UnhandledException += e => Console.WriteLine("[error] " + e);
+                DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
+                {
+                    if (listener.Name == "HttpHandlerDiagnosticListener")
+                    {
+                        listener.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
+                        {
+                            if (e.Key.EndsWith("HttpRequestOut.Start")) Interlocked.Increment(ref _requests);
+                            if (e.Key.EndsWith("HttpRequestOut.Stop")) Interlocked.Decrement(ref _requests);
+                        }), name => name.StartsWith("System.Net.Http.HttpRequestOut"));
+                    }
+                }));
                 _mainThread = new Thread(MainThread.Run) { IsBackground = true, Name = "main" };
                 _mainThread.Start();
             }
@@ -69,14 +82,16 @@ namespace Device
         }
 
         /// <summary>
-        /// Waits (at most 15 s) until the main thread has had nothing to do for half a second.
+        /// Waits (at most 15 s) until no request is on the network, every async method the app
+        /// started on the main thread has finished, and the main thread has had nothing to do for
+        /// 300 ms.
         /// </summary>
         public static void Settle()
         {
             var end = DateTime.UtcNow.AddSeconds(15);
-            while (DateTime.UtcNow < end && (MainThread.Pending > 0 || DateTime.UtcNow - MainThread.LastActivity < TimeSpan.FromMilliseconds(500)))
+            while (DateTime.UtcNow < end && (_requests > 0 || MainThread.Operations > 0 || MainThread.Pending > 0 || DateTime.UtcNow - MainThread.LastActivity < TimeSpan.FromMilliseconds(300)))
             {
-                Thread.Sleep(50);
+                Thread.Sleep(20);
             }
         }
 
@@ -332,5 +347,16 @@ namespace Device
                 foreach (var child in group.Children)
                     foreach (var t in NativeTexts(child)) yield return t;
         }
+    }
+
+    class Observer<T> : IObserver<T>
+    {
+        private readonly Action<T> _next;
+
+        public Observer(Action<T> next) => _next = next;
+
+        public void OnNext(T value) => _next(value);
+        public void OnError(Exception error) { }
+        public void OnCompleted() { }
     }
 }

@@ -18,6 +18,8 @@ namespace ALNEVEX.Tests
 
         public DeviceApp(string home = null)
         {
+            // The app started before may still be at work in its own private folder.
+            Phone.Settle();
             Home = home ?? Path.Combine(Path.GetTempPath(), "alnevex-" + Guid.NewGuid());
             Environment.SetEnvironmentVariable("HOME", Home);
             Console.SetOut(_output);
