@@ -84,13 +84,23 @@ namespace Device
         /// <summary>
         /// Waits (at most 15 s) until no request is on the network, every async method the app
         /// started on the main thread has finished, and the main thread has had nothing to do for
-        /// 300 ms.
+        /// 300 ms; then looks once more after 150 ms, as a request may start a moment after the call
+        /// that makes it.
         /// </summary>
         public static void Settle()
         {
             var end = DateTime.UtcNow.AddSeconds(15);
-            while (DateTime.UtcNow < end && (_requests > 0 || MainThread.Operations > 0 || MainThread.Pending > 0 || DateTime.UtcNow - MainThread.LastActivity < TimeSpan.FromMilliseconds(300)))
+            bool Busy() => _requests > 0 || MainThread.Operations > 0 || MainThread.Pending > 0 || DateTime.UtcNow - MainThread.LastActivity < TimeSpan.FromMilliseconds(300);
+            while (DateTime.UtcNow < end)
             {
+                if (!Busy())
+                {
+                    Thread.Sleep(150);
+                    if (!Busy())
+                    {
+                        return;
+                    }
+                }
                 Thread.Sleep(20);
             }
         }

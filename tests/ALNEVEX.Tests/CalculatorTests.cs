@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using ALNEVEX.Mvvm;
 using ALNEVEX.ViewModels.Calculators;
 using Xamarin.Forms.Platform.Android;
@@ -25,7 +23,8 @@ namespace ALNEVEX.Tests
             return app;
         }
 
-        static string Row(string screen, string title) => screen.Split('\n').Single(l => l.Contains("]   " + title + " · "));
+        static string Row(string screen, string title) =>
+            screen.Split('\n').SingleOrDefault(l => l.Contains("]   " + title + " · ")) ?? throw new Xunit.Sdk.XunitException($"no row '{title}' on the screen:\n{screen}");
 
         [Fact]
         public void OverviewShowsItsEntriesWithTheImportedSubtitlesAndTheFooterLink()
@@ -116,16 +115,7 @@ namespace ALNEVEX.Tests
         {
             var app = OpenInAppCalculator();
             app.Do("type " + app.Number("Einkommen") + " 3000");
-            var proxy = HttpClient.DefaultProxy;
-            HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
-            try
-            {
-                app.Tap("Dienstnehmer berechnen");
-            }
-            finally
-            {
-                HttpClient.DefaultProxy = proxy;
-            }
+            DeviceApp.Offline(() => app.Tap("Dienstnehmer berechnen"));
             Assert.Contains("[alert] Fehler: Das Service konnte nicht geladen werden, da es nur online verfügbar ist.", app.Output);
             Assert.DoesNotContain("Monatlicher Bezug", app.Screen);
         }

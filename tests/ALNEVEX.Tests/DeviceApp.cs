@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Device;
 using Xunit;
@@ -63,6 +65,23 @@ namespace ALNEVEX.Tests
         /// Taps the first element whose line contains the text.
         /// </summary>
         public string Tap(string text) => Do("tap " + Number(text));
+
+        /// <summary>
+        /// Runs the action with the network out of reach, as on a phone without a connection.
+        /// </summary>
+        public static void Offline(Action action)
+        {
+            var proxy = HttpClient.DefaultProxy;
+            HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                HttpClient.DefaultProxy = proxy;
+            }
+        }
 
         public static T Wait<T>(Task<T> task)
         {

@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using ALNEVEX.ViewModels.Duty;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -42,18 +40,12 @@ namespace ALNEVEX.Tests
         [Fact]
         public void CountriesAreSortedAndDrawnByTheirRendererAndRefreshedAfterTheImport()
         {
-            var proxy = HttpClient.DefaultProxy;
-            HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
-            DeviceApp app;
-            try
+            DeviceApp app = null;
+            DeviceApp.Offline(() =>
             {
                 app = new DeviceApp();
                 Assert.DoesNotContain("Deutschland", app.Tap("Freigrenzen, Freimengen"));
-            }
-            finally
-            {
-                HttpClient.DefaultProxy = proxy;
-            }
+            });
             app.Phone.Run(() => Application.Current.SendResume());
             var countries = app.Do("screen").Split('\n').Where(l => l.StartsWith("[") && l.Contains("]   ")).Select(l => l.Substring(l.IndexOf("]   ") + 4));
 

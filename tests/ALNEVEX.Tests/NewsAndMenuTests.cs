@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -62,16 +60,7 @@ namespace ALNEVEX.Tests
         public void AFailingFeedShowsTheAlert()
         {
             var app = new DeviceApp();
-            var proxy = HttpClient.DefaultProxy;
-            HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
-            try
-            {
-                app.Tap("Nachrichten");
-            }
-            finally
-            {
-                HttpClient.DefaultProxy = proxy;
-            }
+            DeviceApp.Offline(() => app.Tap("Nachrichten"));
             Assert.Contains("[alert] Fehler: Das Service konnte nicht geladen werden, da es nur online verfügbar ist.", app.Output);
             Assert.DoesNotContain("MEHR NEWS", app.Screen);
         }

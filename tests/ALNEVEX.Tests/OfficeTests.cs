@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -49,18 +47,12 @@ namespace ALNEVEX.Tests
         [Fact]
         public void TheListIsRefreshedWhenTheOfficesImportFinishes()
         {
-            var proxy = HttpClient.DefaultProxy;
-            HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
-            DeviceApp app;
-            try
+            DeviceApp app = null;
+            DeviceApp.Offline(() =>
             {
                 app = OpenOffices();
                 Assert.DoesNotContain("Finanzamt ", app.Tap("Alle Bundesländer"));
-            }
-            finally
-            {
-                HttpClient.DefaultProxy = proxy;
-            }
+            });
             app.Phone.Run(() => Xamarin.Forms.Application.Current.SendResume());
             Assert.Equal(5, app.Do("screen").Split('\n').Count(l => l.Contains("Finanzamt ")));
         }
