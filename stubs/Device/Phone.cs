@@ -33,6 +33,9 @@ namespace Device
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
             if (_mainThread == null)
             {
+                // The app's database calls wait on one connection; enough pool threads keep
+                // them from holding up the rest of its work.
+                ThreadPool.SetMinThreads(32, 32);
                 MainThread.UnhandledException += e => Console.WriteLine("[error] " + e);
                 DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
                 {
@@ -145,14 +148,19 @@ namespace Device
         /// <summary>
         /// The page on screen as text: the menu while it is open, else the top page of the shown
         /// section. Elements a user can act on are numbered [n]; shown lists raise appearing for
-        /// their first 8 rows.
+        /// their first 8 rows. It is drawn again after the work this starts has settled, until it
+        /// no longer changes.
         /// </summary>
         public string Screen()
         {
-            string text = null;
-            Run(() => Render());
-            MainThread.Post(() => text = Render());
-            Settle();
+            string text = null, before;
+            var renders = 0;
+            do
+            {
+                before = text;
+                Run(() => text = Render());
+            }
+            while (text != before && ++renders < 5);
             return text;
         }
 
