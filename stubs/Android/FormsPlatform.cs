@@ -370,7 +370,9 @@ namespace Xamarin.Forms.Platform.Android
     }
 
     /// <summary>
-    /// Couples a Forms view to its native control.
+    /// Couples a Forms view to its native control. The phone shows views from their Forms
+    /// elements, so nothing here creates a native control; the members are those 003 overrides
+    /// and reads.
     /// </summary>
     public abstract class ViewRenderer<TView, TNativeView> : global::Android.Views.ViewGroup where TView : View where TNativeView : AView
     {
@@ -378,35 +380,12 @@ namespace Xamarin.Forms.Platform.Android
         public TNativeView Control { get; private set; }
         protected Context Context => Forms.Context;
 
-        public void SetElement(TView element)
-        {
-            var old = Element;
-            Element = element;
-            element.PropertyChanged += (sender, e) => OnElementPropertyChanged(sender, e);
-            OnElementChanged(new ElementChangedEventArgs<TView>(old, element));
-        }
-
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
         {
-            if (Control == null)
-            {
-                SetNativeControl(CreateNativeControl());
-            }
         }
-
-        protected virtual TNativeView CreateNativeControl() => null;
 
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-        }
-
-        protected void SetNativeControl(TNativeView control)
-        {
-            Control = control;
-            if (control != null)
-            {
-                Children.Add(control);
-            }
         }
     }
 
@@ -416,22 +395,18 @@ namespace Xamarin.Forms.Platform.Android
 
     public class LabelRenderer : ViewRenderer<Label, global::Android.Widget.TextView>
     {
-        protected override global::Android.Widget.TextView CreateNativeControl() => new global::Android.Widget.TextView { Text = Element.Text };
     }
 
     public class ButtonRenderer : ViewRenderer<Button, global::Android.Widget.Button>
     {
-        protected override global::Android.Widget.Button CreateNativeControl() => new global::Android.Widget.Button { Text = Element.Text };
     }
 
     public class EntryRenderer : ViewRenderer<Entry, global::Android.Widget.EditText>
     {
-        protected override global::Android.Widget.EditText CreateNativeControl() => new global::Android.Widget.EditText { Text = Element.Text };
     }
 
     public class PickerRenderer : ViewRenderer<Picker, global::Android.Widget.EditText>
     {
-        protected override global::Android.Widget.EditText CreateNativeControl() => new global::Android.Widget.EditText { Text = Element.SelectedItem?.ToString() };
     }
 
     public class CellRenderer : IRegisterable

@@ -114,27 +114,27 @@ namespace Device
         public string Do(string command)
         {
             var parts = command.Trim().Split(new[] { ' ' }, 3);
-            Action Target(int index) => _actions[int.Parse(parts[1]) - 1 + index];
             var root = FormsApplicationActivity.Current.MainPage as MasterDetailPage;
-            if (parts.Length > 1 && (!int.TryParse(parts[1], out var number) || number < 1 || number > _actions.Count))
+            var number = 0;
+            if (parts.Length > 1 && (!int.TryParse(parts[1], out number) || number < 1 || number > _actions.Count))
             {
                 return "no element " + parts[1];
             }
+            var element = number > 0 ? Elements[number - 1] : null;
             switch (parts[0])
             {
-                case "tap": Run(Target(0)); break;
-                case "type": Run(() => ((Entry)Elements[int.Parse(parts[1]) - 1]).Text = parts.Length > 2 ? parts[2] : ""); break;
-                case "pick": Run(() => ((Picker)Elements[int.Parse(parts[1]) - 1]).SelectedIndex = int.Parse(parts[2])); break;
+                case "tap": Run(_actions[number - 1]); break;
+                case "type": Run(() => ((Entry)element).Text = parts.Length > 2 ? parts[2] : ""); break;
+                case "pick": Run(() => ((Picker)element).SelectedIndex = int.Parse(parts[2])); break;
                 case "set":
                     Run(() =>
                     {
-                        var element = Elements[int.Parse(parts[1]) - 1];
                         var value = double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture);
                         if (element is Slider slider) slider.Value = value; else ((Stepper)element).Value = value;
                     });
                     break;
-                case "scroll": Run(() => Appear((ListView)Elements[int.Parse(parts[1]) - 1], int.MaxValue)); break;
-                case "refresh": Run(() => ((ListView)Elements[int.Parse(parts[1]) - 1]).SendRefreshing()); break;
+                case "scroll": Run(() => Appear((ListView)element, int.MaxValue)); break;
+                case "refresh": Run(() => ((ListView)element).SendRefreshing()); break;
                 case "back": Run(() => FormsApplicationActivity.Current.MainPage.SendBackButtonPressed()); break;
                 case "menu": Run(() => root.IsPresented = !root.IsPresented); break;
                 case "screen": break;

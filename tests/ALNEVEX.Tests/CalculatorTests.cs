@@ -1,7 +1,6 @@
 using System.Linq;
 using ALNEVEX.Mvvm;
 using ALNEVEX.ViewModels.Calculators;
-using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -18,7 +17,7 @@ namespace ALNEVEX.Tests
         {
             var app = new DeviceApp();
             app.Do("menu");
-            app.Phone.Run(() => ((ViewModel)FormsApplicationActivity.ShownPages().Last().BindingContext).Navigation.PushAsync<GrossNetCalculatorViewModel>());
+            app.Phone.Run(() => DeviceApp.ShownViewModel<ViewModel>().Navigation.PushAsync<GrossNetCalculatorViewModel>());
             app.Do("screen");
             return app;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -82,6 +83,11 @@ namespace ALNEVEX.Tests
                 HttpClient.DefaultProxy = proxy;
             }
         }
+
+        /// <summary>
+        /// The binding context of the page on top of the screen.
+        /// </summary>
+        public static T ShownViewModel<T>() => (T)Xamarin.Forms.Platform.Android.FormsApplicationActivity.ShownPages().Last().BindingContext;
 
         public static T Wait<T>(Task<T> task)
         {

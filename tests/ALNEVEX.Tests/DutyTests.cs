@@ -1,7 +1,6 @@
 using System.Linq;
 using ALNEVEX.ViewModels.Duty;
 using Xamarin.Forms;
-using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -11,8 +10,6 @@ namespace ALNEVEX.Tests
     /// </summary>
     public class DutyTests
     {
-        static T ShownViewModel<T>() => (T)FormsApplicationActivity.ShownPages().Last().BindingContext;
-
         static DeviceApp OpenCountry(string country)
         {
             var app = new DeviceApp();
@@ -64,7 +61,7 @@ namespace ALNEVEX.Tests
             var details = app.Tap("  " + category);
             Assert.StartsWith("== " + category, details);
             Assert.Contains("(Web) " + category + " " + html, details);
-            Assert.Equal("file:///android_asset/", ((HtmlWebViewSource)ShownViewModel<DutyLimitsDetailsViewModel>().HtmlSource).BaseUrl);
+            Assert.Equal("file:///android_asset/", ((HtmlWebViewSource)DeviceApp.ShownViewModel<DutyLimitsDetailsViewModel>().HtmlSource).BaseUrl);
         }
 
         [Fact]
@@ -81,7 +78,7 @@ namespace ALNEVEX.Tests
         {
             var app = OpenCountry("Türkei");
             Assert.StartsWith("== Rauchwarenrechner", app.Tap("  Rauchwaren"));
-            var calculator = ShownViewModel<DutyLimitsTobaccosCalculatorViewModel>();
+            var calculator = DeviceApp.ShownViewModel<DutyLimitsTobaccosCalculatorViewModel>();
             Assert.Contains("0% der Gesamtmenge erreicht", app.Screen);
 
             app.Do("set 2 100", "set 11 125");
