@@ -162,10 +162,45 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnRestart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
         /// <summary>
         /// What Android does when it starts the activity.
         /// </summary>
         public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+
+        /// <summary>
+        /// What Android does when the user leaves the activity: it is paused, then stopped.
+        /// </summary>
+        public void PerformLeave()
+        {
+            OnPause();
+            OnStop();
+        }
+
+        /// <summary>
+        /// What Android does when the user opens the stopped activity again: it is restarted,
+        /// then resumed.
+        /// </summary>
+        public void PerformReturn()
+        {
+            OnRestart();
+            OnResume();
+        }
     }
 }
 

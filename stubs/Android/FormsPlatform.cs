@@ -1,9 +1,10 @@
 // Stand-in for Xamarin.Forms.Platform.Android and Xamarin.FormsMaps: Forms.Init installs the Forms
 // platform services (a main-thread queue, timers, RuntimePlatform "Android", the phone idiom,
-// OpenUri printing "[open] URI", alerts printing "[alert] TITLE: MESSAGE") and registers the
-// app's renderers; LoadApplication makes the app current, starts it and sends Appearing and
-// Disappearing as the shown pages change, as Android's Forms platform does. Renderer base classes
-// and the conversions 003 calls.
+// OpenUri printing "[open] URI", alerts printing "[alert] TITLE: MESSAGE", the app's properties
+// kept in its private folder) and registers the app's renderers; LoadApplication makes the app
+// current, starts it and sends Appearing and Disappearing as the shown pages change, and the
+// activity sends the app to sleep when stopped and resumes it when restarted, as Android's Forms
+// platform does. Renderer base classes and the conversions 003 calls.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -62,6 +64,7 @@ namespace Xamarin.Forms
             Device.SetIdiom(TargetIdiom.Phone);
             Device.SetFlags(new List<string>());
             DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());
+            DependencyService.RegisterSingleton<IDeserializer>(new PropertiesFile());
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute) });
             IsInitialized = true;
         }
@@ -69,6 +72,37 @@ namespace Xamarin.Forms
         class SystemResources : ISystemResourcesProvider
         {
             public Internals.IResourceDictionary GetSystemResources() => new ResourceDictionary();
+        }
+
+        /// <summary>
+        /// Keeps the app's Application.Properties in a file in its private folder.
+        /// </summary>
+        class PropertiesFile : IDeserializer
+        {
+            private static readonly DataContractSerializer Serializer = new DataContractSerializer(typeof(Dictionary<string, object>));
+
+            private static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "properties.xml");
+
+            public Task<IDictionary<string, object>> DeserializePropertiesAsync()
+            {
+                if (!File.Exists(FilePath))
+                {
+                    return Task.FromResult<IDictionary<string, object>>(new Dictionary<string, object>());
+                }
+                using (var stream = File.OpenRead(FilePath))
+                {
+                    return Task.FromResult((IDictionary<string, object>)Serializer.ReadObject(stream));
+                }
+            }
+
+            public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+            {
+                using (var stream = File.Create(FilePath))
+                {
+                    Serializer.WriteObject(stream, new Dictionary<string, object>(properties));
+                }
+                return Task.CompletedTask;
+            }
         }
 
         class AndroidDeviceInfo : DeviceInfo
@@ -270,6 +304,13 @@ namespace Xamarin.Forms.Platform.Android
         protected override void OnCreate(Bundle savedInstanceState)
         {
         }
+
+        /// <summary>
+        /// The app goes to sleep, which saves its properties.
+        /// </summary>
+        protected override void OnStop() => Current?.SendSleep();
+
+        protected override void OnRestart() => Current?.SendResume();
 
         /// <summary>
         /// Makes the app current, subscribes to its alerts, starts it and shows its main page.

@@ -1,7 +1,8 @@
 // Stand-in for the phone. It does the host's part and no more: creates the app's [Application]
 // class and calls OnCreate, then its MainLauncher activity and calls OnCreate, runs the main
 // thread, shows the page on screen as text and takes commands:
-//   tap N, type N TEXT, pick N INDEX, set N VALUE, scroll N, refresh N, back, menu, screen.
+//   tap N, type N TEXT, pick N INDEX, set N VALUE, scroll N, refresh N, back, menu, screen,
+//   home (the user leaves the app), return (opens it again), quit (leaves it for good).
 using System;
 using System.Collections.Generic;
 using DiagnosticListener = System.Diagnostics.DiagnosticListener;
@@ -24,6 +25,8 @@ namespace Device
         private static int _requests;
         private readonly List<Action> _actions = new List<Action>();
         private readonly HashSet<Cell> _appeared = new HashSet<Cell>();
+        private Android.App.Activity _activity;
+        private bool _away;
 
         /// <summary>
         /// Starts the app in this process on the phone's main thread and waits until it settles.
@@ -60,8 +63,8 @@ namespace Device
                 var application = (AApplication)Activator.CreateInstance(applicationType, IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 AApplication.Attach(application);
                 application.OnCreate();
-                var activity = (Android.App.Activity)Activator.CreateInstance(activityType);
-                activity.PerformCreate(null);
+                phone._activity = (Android.App.Activity)Activator.CreateInstance(activityType);
+                phone._activity.PerformCreate(null);
             });
             return phone;
         }
@@ -114,6 +117,10 @@ namespace Device
         public string Do(string command)
         {
             var parts = command.Trim().Split(new[] { ' ' }, 3);
+            if (_away && parts[0] != "return" && parts[0] != "quit")
+            {
+                return HomeScreen;
+            }
             var root = FormsApplicationActivity.Current.MainPage as MasterDetailPage;
             var number = 0;
             if (parts.Length > 1 && (!int.TryParse(parts[1], out number) || number < 1 || number > _actions.Count))
@@ -138,12 +145,28 @@ namespace Device
                 case "back": Run(() => FormsApplicationActivity.Current.MainPage.SendBackButtonPressed()); break;
                 case "menu": Run(() => root.IsPresented = !root.IsPresented); break;
                 case "screen": break;
+                case "home":
+                    Run(_activity.PerformLeave);
+                    _away = true;
+                    return HomeScreen;
+                case "return":
+                    if (_away)
+                    {
+                        _away = false;
+                        Run(_activity.PerformReturn);
+                    }
+                    break;
+                case "quit":
+                    // The user leaves the app before the phone lets it go.
+                    return _away ? "" : Do("home");
                 default: return "unknown command: " + command;
             }
             return Screen();
         }
 
         private List<object> Elements { get; } = new List<object>();
+
+        private const string HomeScreen = "== Home screen (return opens the app)";
 
         /// <summary>
         /// The page on screen as text: the menu while it is open, else the top page of the shown

@@ -1,5 +1,5 @@
 // The phone as a console program: starts the app, prints the screen, then takes one command a
-// line from standard input (see Phone.Do) until "quit" or the input ends.
+// line from standard input (see Phone.Do) until "quit" or the input ends, and leaves the app.
 using System;
 
 namespace Device
@@ -15,6 +15,7 @@ namespace Device
             {
                 Console.WriteLine(phone.Do(line));
             }
+            phone.Do("quit");
         }
     }
 }

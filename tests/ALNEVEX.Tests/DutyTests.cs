@@ -42,9 +42,9 @@ namespace ALNEVEX.Tests
             {
                 app = new DeviceApp();
                 Assert.DoesNotContain("Deutschland", app.Tap("Freigrenzen, Freimengen"));
+                app.Do("home");
             });
-            app.Phone.Run(() => Application.Current.SendResume());
-            var countries = app.Do("screen").Split('\n').Where(l => l.StartsWith("[") && l.Contains("]   ")).Select(l => l.Substring(l.IndexOf("]   ") + 4));
+            var countries = app.Do("return").Split('\n').Where(l => l.StartsWith("[") && l.Contains("]   ")).Select(l => l.Substring(l.IndexOf("]   ") + 4));
 
             Assert.Equal(new[] { "Andorra", "Deutschland", "Italien", "Schweiz", "Türkei" }, countries);
         }

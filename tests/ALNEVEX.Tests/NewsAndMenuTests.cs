@@ -44,6 +44,14 @@ namespace ALNEVEX.Tests
         }
 
         [Fact]
+        public void TheHintStaysHiddenOnTheNextStartOnceTheCalculatorTileWasTapped()
+        {
+            var app = new DeviceApp();
+            app.Do("menu", "tap 3", "back", "quit");
+            Assert.DoesNotContain("Familienbonus", new DeviceApp(app.Home).Screen);
+        }
+
+        [Fact]
         public void NewsOverviewShowsPinnedEntriesFirstAndLeadsToThePressList()
         {
             var app = new DeviceApp();

@@ -45,16 +45,16 @@ namespace ALNEVEX.Tests
         }
 
         [Fact]
-        public void TheListIsRefreshedWhenTheOfficesImportFinishes()
+        public void ReturningToTheAppImportsWhatFailedAtTheStartAndRefreshesTheList()
         {
             DeviceApp app = null;
             DeviceApp.Offline(() =>
             {
                 app = OpenOffices();
                 Assert.DoesNotContain("Finanzamt ", app.Tap("Alle Bundesländer"));
+                app.Do("home");
             });
-            app.Phone.Run(() => Xamarin.Forms.Application.Current.SendResume());
-            Assert.Equal(5, app.Do("screen").Split('\n').Count(l => l.Contains("Finanzamt ")));
+            Assert.Equal(5, app.Do("return").Split('\n').Count(l => l.Contains("Finanzamt ")));
         }
 
         [Fact]
