@@ -11,11 +11,12 @@
 //     "mvk" is set; dgabg is their sum.
 //   year: 12 months plus both special payments.
 //   commuter: pendlereuro = 2 per km a year / 12, pendlerpauschale = 30 per km / 12 when public
-//     transport is unreasonable ("oeffizumutbar"), else 15 per km / 12; both 0 with no km.
+//     transport is unreasonable ("oeffizumutbar"), else 15 per km / 12; both 0 with no km,
+//     pendlerpauschale 0 with its class 0 (none) in the request's "pendlerpauschale".
 //     pendlereuro's frequency class 0 to 3 takes 1/3, 2/3 or all of it (classes 2 and 3).
 //   family bonus: 125 a month per child under 18 and 41.68 per child from 18 (halved with
-//     "teilung"); its saving ("ersparfabo") is what it takes off the wage tax. kinderbonus is 250
-//     a year per child under 18.
+//     "teilung"), 20 a month more per child under 18 with "fb_childallowance"; its saving
+//     ("ersparfabo") is what it takes off the wage tax. kinderbonus is 250 a year per child under 18.
 using System.Text.Json.Nodes;
 
 static class GrossNet
@@ -33,11 +34,11 @@ static class GrossNet
         var teilung = Number(input["teilung"]) != 0 ? 0.5 : 1;
         var bonusKids = input["fambonus_extra"];
         var under18 = Number(bonusKids?["kiunter18"]);
-        var familyBonus = (125 * under18 + 41.68 * Number(bonusKids?["kiab18"])) * teilung;
+        var familyBonus = ((Number(input["fb_childallowance"]) != 0 ? 145 : 125) * under18 + 41.68 * Number(bonusKids?["kiab18"])) * teilung;
         var km = Number(input["pendlerinfo"]?["pendlerkm"]);
         var frequency = Number(input["pendlerinfo"]?["pendlereuro"]);
         var commuterEuro = 2 * km / 12 * Math.Min(1, (frequency + 1) / 3);
-        var commuterAllowance = (Number(input["pendlerinfo"]?["oeffizumutbar"]) != 0 ? 30 : 15) * km / 12;
+        var commuterAllowance = Number(input["pendlerinfo"]?["pendlerpauschale"]) == 0 ? 0 : (Number(input["pendlerinfo"]?["oeffizumutbar"]) != 0 ? 30 : 15) * km / 12;
 
         var sv = gross * 0.18;
         var taxBeforeBonus = Math.Max(0, 0.2 * (gross - sv - freibetrag - commuterAllowance) - 5 * kids - commuterEuro);

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
+using ALNEVEX.Core.Database;
+using ALNEVEX.Core.Database.Entities;
 using ALNEVEX.Mvvm;
 using ALNEVEX.ViewModels.Calculators;
+using XLabs.Ioc;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -36,6 +40,24 @@ namespace ALNEVEX.Tests
 
             app.Do("tap " + (app.Number("  Pendlerrechner") + 1));
             Assert.Contains("[browser] https://www.ratgeber.example/services/publikationen/broschueren-ratgeber.html", app.Output);
+        }
+
+        [Fact]
+        public void OverviewFillsItsEntriesOnTheMainThreadAndShowsASubtitleWhenTheOtherOverviewIsNotStored()
+        {
+            var app = new DeviceApp();
+            var connection = DeviceApp.Wait(Resolver.Resolve<IBMFDatabase>().GetConnection());
+            DeviceApp.Wait(connection.DeleteAsync<OverviewEntity>("bruto-netto-rechner"));
+            DeviceApp.Wait(connection.UpdateAsync(new OverviewEntity { OverviewName = "pendlerrechner", OverviewValue = "Pendlerpauschale berechnen", ShowOverview = true }));
+
+            var overview = app.Tap("  Rechner & Ratgeber");
+            Assert.Contains("]   Brutto-Netto-Rechner · Berechnen Sie", overview);
+            Assert.Contains("]   Pendlerrechner · Pendlerpauschale berechnen · Rechtsverbindlicher Rechner", overview);
+
+            var offMainThread = new List<bool>();
+            app.Phone.Run(() => new CalculatorOverviewViewModel().Items.CollectionChanged += (sender, e) => offMainThread.Add(Xamarin.Forms.Device.IsInvokeRequired));
+            Assert.NotEmpty(offMainThread);
+            Assert.DoesNotContain(true, offMainThread);
         }
 
         [Fact]
@@ -87,6 +109,18 @@ namespace ALNEVEX.Tests
         }
 
         [Fact]
+        public void TheChosenCommuterAllowanceLowersTheWageTax()
+        {
+            var app = OpenInAppCalculator();
+            app.Do("pick " + app.Number("Zeitraum:") + " 1", "type " + app.Number("Einkommen") + " 3000", "type " + app.Number("Entfernung in km") + " 30");
+            Assert.Contains("Lohnsteuer · € 490.33 ·", Row(app.Tap("Dienstnehmer berechnen"), "Monatlicher Bezug"));
+
+            app.Do("back");
+            app.Do("pick " + app.Number("Pendlerpauschale:") + " 1");
+            Assert.Contains("Lohnsteuer · € 482.83 ·", Row(app.Tap("Dienstnehmer berechnen"), "Monatlicher Bezug"));
+        }
+
+        [Fact]
         public void NetIncomeAndEmployerResultFollowTheAnswer()
         {
             var app = OpenInAppCalculator();
@@ -107,6 +141,15 @@ namespace ALNEVEX.Tests
             var result = app.Tap("Familienbonus berechnen");
             Assert.StartsWith("== Brutto Netto Rechner\n[1] Familienbonus +", result);
             Assert.EndsWith("Ersparnis · monatlich · € 250.00 · jährlich · € 3,000.00", Row(result, "Ersparnis"));
+
+            app.Do("back");
+            app.Do("tap " + (app.Number("Kinder ab 18") + 1));
+            Assert.EndsWith("Ersparnis · monatlich · € 290.00 · jährlich · € 3,480.00", Row(app.Tap("Familienbonus berechnen"), "Ersparnis"));
+
+            app.Do("back");
+            app.Tap("Dienstnehmer berechnen");
+            var rows = DeviceApp.ShownViewModel<GrossNetCalculatorEmployeeResultViewModel>().Items;
+            Assert.Equal(new[] { true, true, false, false }, rows.Take(4).Select(r => r.ShowFamilyBonusSavings));
         }
 
         [Fact]

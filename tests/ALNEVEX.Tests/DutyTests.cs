@@ -1,6 +1,11 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
+using ALNEVEX.Core.Queries.Duty;
+using ALNEVEX.Mvvm;
 using ALNEVEX.ViewModels.Duty;
 using Xamarin.Forms;
+using XLabs.Ioc;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -32,6 +37,21 @@ namespace ALNEVEX.Tests
                 app.Do("back");
             }
             Assert.Contains("Internetshopping, Versandhandel · Zoll-Tipps für problemloses Einkaufen.", app.Screen);
+        }
+
+        [Fact]
+        public void RemovingTheShownOverviewReturnsToThePageBelow()
+        {
+            var app = new DeviceApp();
+            app.Do("menu", "tap 4");
+            Task removal = null;
+            app.Phone.Run(() =>
+            {
+                var overview = DeviceApp.ShownViewModel<DutyOverviewViewModel>();
+                removal = overview.Navigation.RemoveAsync(overview);
+            });
+            Assert.True(removal.Wait(TimeSpan.FromSeconds(20)));
+            Assert.StartsWith("== Übersicht", app.Do("screen"));
         }
 
         [Fact]
@@ -94,6 +114,18 @@ namespace ALNEVEX.Tests
             Assert.Equal((Color)Application.Current.Resources["ALNEVEXTobaccosCalculatorNegative"], calculator.PercentageColor);
 
             Assert.Contains("(Web) Rauchwaren Rauchwaren: Regel D", app.Tap("Mehr Info"));
+        }
+
+        [Fact]
+        public void TobaccoInAListWithoutCountryOpensItsDetails()
+        {
+            var app = new DeviceApp();
+            var queries = Resolver.Resolve<IDutyInformationQueries>();
+            var limits = DeviceApp.Wait(queries.GetDutyCategory(queries.LimitsCategoryKey));
+            app.Do("menu");
+            app.Phone.Run(() => DeviceApp.ShownViewModel<ViewModel>().Navigation.PushAsync<DutyLimitsListViewModel>((viewModel, page) => viewModel.DutyLimits = limits));
+            app.Do("screen");
+            Assert.StartsWith("== Rauchwaren", app.Tap("  Rauchwaren"));
         }
 
         [Fact]

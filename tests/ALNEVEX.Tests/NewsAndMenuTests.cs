@@ -1,4 +1,5 @@
 using System.Linq;
+using ALNEVEX.ViewModels.News;
 using Xunit;
 
 namespace ALNEVEX.Tests
@@ -82,7 +83,16 @@ namespace ALNEVEX.Tests
             Assert.DoesNotContain("Pressemeldung 11\n", app.Screen);
             Assert.Contains("Lädt", app.Screen);
 
-            app.Do("scroll 1");
+            // The Loading row appears twice before its page has come.
+            var news = DeviceApp.ShownViewModel<PressNewsViewModel>();
+            app.Phone.Run(() =>
+            {
+                for (var i = 0; i < 2; i++)
+                {
+                    if (news.NextPageCommand.CanExecute(news.Items.Last())) news.NextPageCommand.Execute(news.Items.Last());
+                }
+            });
+            Assert.Equal(20, app.Do("screen").Split('\n').Count(l => l.Contains("Pressemeldung")));
             Assert.Contains("Pressemeldung 20\n", app.Screen);
             app.Do("scroll 1");
             Assert.EndsWith("Pressemeldung 25", app.Screen);

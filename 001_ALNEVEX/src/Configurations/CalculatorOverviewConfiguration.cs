@@ -74,19 +74,20 @@ namespace ALNEVEX.Configurations
             var grossnetOverview = overviews.Find(o => o.OverviewName == "bruto-netto-rechner");
 
             // Changes the existing items in place and returns the same array, so holders of
-            // MenuItems also see the new subtitles.
+            // MenuItems also see the new subtitles. An overview that is not stored hides its
+            // entry's subtitle.
             foreach (var item in MenuItems)
             {
                 switch (item.Id)
                 {
                     case "calcgrossnet":
-                        item.SubTitle = grossnetOverview.OverviewValue;
-                        item.SubTitleVisible = grossnetOverview.ShowOverview;
+                        item.SubTitle = grossnetOverview?.OverviewValue;
+                        item.SubTitleVisible = grossnetOverview?.ShowOverview ?? false;
                         break;
                     case "calccommuter":
                        
-                                item.SubTitle = commuterOverview.OverviewValue;
-                                item.SubTitleVisible = commuterOverview.ShowOverview;
+                                item.SubTitle = commuterOverview?.OverviewValue;
+                                item.SubTitleVisible = commuterOverview?.ShowOverview ?? false;
                         break;
                 }
             }

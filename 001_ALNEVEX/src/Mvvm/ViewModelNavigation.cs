@@ -85,17 +85,20 @@ namespace ALNEVEX.Mvvm
             {
                 if (page.BindingContext == viewModel)
                 {
-                    // If the matching page is on top of the stack, it is popped first, animated if
-                    // requested.
+                    // If the matching page is on top of the stack, it is popped, animated if
+                    // requested; a page below the top is removed from the stack.
                     if (_implementor.NavigationStack[_implementor.NavigationStack.Count - 1] == page)
                     {
                         await PopAsync(animated);
                     }
+                    else
+                    {
+                        // Remove page
+                        _implementor.RemovePage(page);
+                    }
 
                     // Clearing the binding context detaches the view model from the removed page.
                     page.BindingContext = null;
-                    // Remove page
-                    _implementor.RemovePage(page);
 
                     // Returning at once stops the loop from going on over a stack that has just
                     // changed.

@@ -18,11 +18,11 @@ namespace ALNEVEX.ViewModels
 			TGridMenuConfiguration config = new TGridMenuConfiguration ();
 			InitMenuItems (config);
 	
-			// The continuation runs whether the task succeeds or fails, since e is never null; it
-			// may also run off the UI thread.
+			// The items are shown again on the UI thread once the task succeeds; reading Exception
+			// observes a failure, which leaves the items as they are.
 			config.TaskMenuItems ().ContinueWith (e => {
-				if (e != null) {
-					InitMenuItems (config);
+				if (e.Exception == null) {
+					Device.BeginInvokeOnMainThread (() => InitMenuItems (config));
 				}
 			});
 		}

@@ -57,8 +57,8 @@ namespace ALNEVEX.Views
                 Margin = new Thickness(-20, -7, -20, -7),
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
-            // These bindings use the cell's inherited BindingContext, so the gradient colours come
-            // from the bound item, not from this cell's own properties.
+            // Like the label, the gradient binds to this cell's own colour properties.
+            gradientContentView.BindingContext = this;
             gradientContentView.SetBinding(GradientContentView.GradientStartColorProperty, "GradientStartColor");
             gradientContentView.SetBinding(GradientContentView.GradientEndColorProperty, "GradientEndColor");
 

@@ -193,7 +193,7 @@ namespace ALNEVEX.ViewModels.Calculators
 				TaxValue = resultItem.EmployeeWageTax,
 				NetName = LocalizationResources.GrossNetNet,
 				NetValue = resultItem.EmployeeNet,
-				ShowFamilyBonusSavings = GrossNetResult.FamilyBonusSavingsMontly > 0,
+				ShowFamilyBonusSavings = familyBonus > 0,
 				ShowBonusSavings = true,
 				IsGrossNetElement = true,
 				TextColor = "#003253",

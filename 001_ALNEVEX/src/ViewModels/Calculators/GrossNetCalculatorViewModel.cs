@@ -535,6 +535,7 @@ namespace ALNEVEX.ViewModels.Calculators
         {
             var commuterInfo = new GrossNetCommuterModel
             {
+                CommuterAllowance = CommuterAllowanceIndex < 0 ? CommuterAllowances[0] : CommuterAllowances[CommuterAllowanceIndex],
                 CommuterKm = CommuterKm ?? 0d,
                 CommuterNoPublicTransport = CommuterNoPublicTransport,
                 CommuterMonthFrequency = CommuterMonthFrequencyIndex < 0 ? CommuterMonthFrequencies[0] : CommuterMonthFrequencies[CommuterMonthFrequencyIndex]
@@ -563,7 +564,8 @@ namespace ALNEVEX.ViewModels.Calculators
                 Province = ProvinceIndex < 0 ? Provinces[0] : Provinces[ProvinceIndex],
                 CommuterInfo = commuterInfo,
                 HasPensionPlan = HasPensionPlan,
-                HasFamilyBonusSplit = HasFamilyBonusSplit
+                HasFamilyBonusSplit = HasFamilyBonusSplit,
+                HasFamilyBonusChildAllowance = HasFamilyBonusChildAllowance
             };
         }
     }

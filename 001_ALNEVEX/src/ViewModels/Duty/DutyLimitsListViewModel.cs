@@ -125,8 +125,8 @@ namespace ALNEVEX.ViewModels.Duty
 		private void NavigateToDetailViewModel(DutyLimitsListItem item) {
 			var items = item.DutyLimits;
 			// Only the tobacco category for a country whose Eu flag is "N" uses the calculator;
-			// Country must be set, otherwise this line throws.
-			if (items.CategoryName == "Rauchwaren" && Country.Eu.Equals ("N")) {
+			// without a country it opens like any other category.
+			if (items.CategoryName == "Rauchwaren" && HasCountry && Country.Eu.Equals ("N")) {
 				Navigation.PushAsync<DutyLimitsTobaccosCalculatorViewModel> ((viewModel, page) => {
 					viewModel.Country = Country;
 					viewModel.DutyLimits = items;

@@ -300,9 +300,9 @@ namespace ALNEVEX.ViewModels.Duty
             }
             else
             {
-                // The fraction is multiplied back by 100 for display; 0.35 shows as "35% der
-                // Gesamtmenge erreicht".
-                ResultText = $"{percentage * 100}% der Gesamtmenge erreicht";
+                // The fraction is multiplied back by 100 and rounded to two decimals for display;
+                // 0.35 shows as "35% der Gesamtmenge erreicht".
+                ResultText = $"{Math.Round(percentage * 100, 2)}% der Gesamtmenge erreicht";
             }
 
             PercentageRectangle = new Rectangle(0, 0, percentage, 1);

@@ -107,7 +107,7 @@ namespace ALNEVEX.ViewModels.Duty
 			// description instead of each child.
 			return new AccessibleContentView () {
 				IsAccessibilityElement = true,
-				AccessibilityDescription = "Informationen zu steuerlichen Themen finden Sie in unseren Ratgebern auf Ministerium Punkt Example",
+				AccessibilityDescription = label.Text,
 				AccessibilityTraits = AccessibilityTrait.Button,
 				Content = grid
 			};

@@ -37,8 +37,8 @@ namespace ALNEVEX.ViewModels.News
         #region commands
 
         /// <summary>
-        /// Dropping the next page URL before the reset load means a late paging request cannot
-        /// append to the fresh list.
+        /// Dropping the next page URL before the reset load stops paging until the fresh list has
+        /// loaded; LoadItems drops a late paging request instead of appending it to that list.
         /// </summary>
         public override async void Update()
         {
@@ -73,17 +73,25 @@ namespace ALNEVEX.ViewModels.News
 
         protected async void LoadNextPage()
         {
-            // Null means the last response had no further page, so nothing is fetched.
+            // Null means the last response had no further page, or that page is loading now, so
+            // nothing is fetched.
             if (_nextPageUrl == null)
                 return;
 
-            await LoadItems(_nextPageUrl, false);
+            var pageUrl = _nextPageUrl;
+            _nextPageUrl = null;
+            await LoadItems(pageUrl, false);
         }
 
         protected async Task LoadItems(string pageUrl, bool reset)
         {
             // fetch news
+            var items = Items;
             var result = await LoadNewsCollection(pageUrl);
+
+            // A page requested before a reload that has since replaced the list is dropped.
+            if (!reset && items != Items)
+                return;
 
             // check for errors
             var newsCollections = new List<NewsCollection>();
@@ -141,9 +149,12 @@ namespace ALNEVEX.ViewModels.News
                     }
                 }
 
-                // Only updated on a successful response, so after a failed page load the old URL
-                // stays and the same page can be requested again.
                 _nextPageUrl = result.NextPageUrl;
+            }
+            else if (!reset)
+            {
+                // After a failed page load its URL is kept, so the same page can be requested again.
+                _nextPageUrl = pageUrl;
             }
         }
 

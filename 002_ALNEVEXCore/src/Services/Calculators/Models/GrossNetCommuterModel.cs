@@ -8,7 +8,8 @@ namespace ALNEVEX.Core.Services.Calculators.Models
     [DataContract]
     public class GrossNetCommuterModel
     {
-
+        [DataMember(Name = "pendlerpauschale")]
+        public CommuterAllowance CommuterAllowance { get; set; }
 
         [DataMember(Name = "pendlereuro")]
         public CommuterMonthFrequency CommuterMonthFrequency { get; set; }

@@ -57,5 +57,8 @@ namespace ALNEVEX.Core.Services.Calculators.Models
         [DataMember(Name = "teilung")]
         public bool HasFamilyBonusSplit { get; set; }
 
+        [DataMember(Name = "fb_childallowance")]
+        public bool HasFamilyBonusChildAllowance { get; set; }
+
     }
 }
