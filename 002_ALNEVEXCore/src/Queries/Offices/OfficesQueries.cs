@@ -30,8 +30,11 @@ namespace ALNEVEX.Core.Queries.Offices
                 query = query.Where(o => o.State == stateId);
             }
 
-            // No ordering is applied, so callers get rows in table order.
-            return await query.ToListAsync();
+            // No ordering is applied, so callers get rows in table order. A token cancelled while
+            // the query ran throws instead of returning them.
+            var offices = await query.ToListAsync();
+            cancellationToken.ThrowIfCancellationRequested();
+            return offices;
         }
     }
 }

@@ -79,21 +79,18 @@ namespace ALNEVEX.Core.Services.News
                         var jsonResult = serialzer.Deserialize<NewsResult>(jsonString);
                         var newsEntries = new List<NewsEntry>();
 
-                        // This guard only checks the first news block; later blocks are
-                        // dereferenced in the loop without a null check on Entries, so a null
-                        // there lands in the catch and yields null.
+                        // Entries are read when any news block of the first body has some; a block
+                        // without an entries list adds none.
                         if (jsonResult.Content != null && jsonResult.Content.Bodies != null
                             && jsonResult.Content.Bodies.Any()
                             && jsonResult.Content.Bodies.First().News != null
-                            && jsonResult.Content.Bodies.First().News.Any()
-                            && jsonResult.Content.Bodies.First().News.First().Entries != null
-                            && jsonResult.Content.Bodies.First().News.First().Entries.Any())
+                            && jsonResult.Content.Bodies.First().News.Any(n => n.Entries != null && n.Entries.Any()))
                         {
                             // All news blocks of the first body are merged in order; other bodies
                             // are ignored.
                             for (int i = 0; i < jsonResult.Content.Bodies.First().News.Count; i++)
                             {
-                                var newsEntriesPart = jsonResult.Content.Bodies.First().News.ElementAt(i).Entries.Select
+                                var newsEntriesPart = (jsonResult.Content.Bodies.First().News.ElementAt(i).Entries ?? new List<NewsEntryResult>()).Select
                                 (e => new NewsEntry
                                 {
                                     Id = GetNewsUid(e),
