@@ -38,14 +38,14 @@ namespace ALNEVEX.Droid
             Xamarin.FormsMaps.Init(this, bundle);
 
             // Device.Idiom is only meaningful after Forms.Init above, so this check must stay
-            // after it.
+            // after it. Tablets rotate freely; phones are kept in portrait.
             if (Device.Idiom == TargetIdiom.Tablet)
             {
-                RequestedOrientation = ScreenOrientation.Portrait;
+                RequestedOrientation = ScreenOrientation.Sensor;
             }
             else
             {
-                RequestedOrientation = ScreenOrientation.Sensor;
+                RequestedOrientation = ScreenOrientation.Portrait;
             }
 
             // Must come last, after Forms and maps are initialised.

@@ -1,4 +1,4 @@
-// Stand-in for the Java bindings 003 uses: the Java object base class and weak references.
+// Stand-in for the Java bindings 003 uses: the Java object base class, strings and weak references.
 namespace Java.Lang
 {
     public class Object : System.IDisposable
@@ -6,6 +6,17 @@ namespace Java.Lang
         public virtual void Dispose()
         {
         }
+
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+    }
+
+    public sealed class String : Object
+    {
+        private readonly string _value;
+
+        public String(string value) => _value = value;
+
+        public override string ToString() => _value;
     }
 }
 

@@ -24,6 +24,7 @@ namespace ALNEVEX.Tests
             Assert.StartsWith("== Menü", app.Screen);
             Assert.Contains("Impressum", app.Screen);
             Assert.Contains("[track] Übersicht", app.Output);
+            Assert.Equal(Android.Content.PM.ScreenOrientation.Portrait, ((Android.App.Activity)Xamarin.Forms.Forms.Context).RequestedOrientation);
 
             var home = app.Do("menu");
             Assert.StartsWith("== Übersicht", home);

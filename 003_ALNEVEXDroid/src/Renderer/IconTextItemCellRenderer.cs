@@ -64,14 +64,18 @@ namespace ALNEVEX.Droid.Renderer
             // Text is set on every call, because a recycled row may still show another item's
             // text.
             holder.country.Text = sender.Text;
+            // The flag remembers the icon it shows now, so a load that finishes after the row was
+            // recycled for another item leaves it alone.
+            holder.flag.SetTag (2131230779, sender.Icon);
             if (!string.IsNullOrWhiteSpace (sender.Icon)) {
+                var icon = sender.Icon;
                 // The continuation runs on the captured UI context so the ImageView is touched on
                 // the UI thread.
-                ResourceManager.GetBitmapAsync (context.Resources, sender.Icon).ContinueWith (t => {
+                ResourceManager.GetBitmapAsync (context.Resources, icon).ContinueWith (t => {
                     var bitmap = t.Result;
-                    // A recycled row may get a bitmap from an older request if loads finish out of
-                    // order.
-                    if (bitmap != null) {
+                    if (holder.flag.GetTag (2131230779)?.ToString () != icon) {
+                        bitmap?.Dispose ();
+                    } else if (bitmap != null) {
                         holder.flag.SetImageBitmap (bitmap);
                         bitmap.Dispose ();
                     } else {

@@ -121,6 +121,9 @@ namespace ALNEVEX.Droid.Renderer
         /// </summary>
         void addIcon(Android.Content.Context c, ImageView view, string image)
         {
+            // The view remembers the image it shows now, so a load that finishes after the row was
+            // recycled for another item leaves it alone.
+            view.SetTag(Resource.Id.alnevex_news_icon, image);
             if (!string.IsNullOrWhiteSpace(image))
             {
                 // The continuation runs on the caller's synchronization context, so this must be
@@ -128,7 +131,11 @@ namespace ALNEVEX.Droid.Renderer
                 ResourceManager.GetBitmapAsync(c.Resources, image).ContinueWith((t) =>
                 {
                     var bitmap = t.Result;
-                    if (bitmap != null)
+                    if (view.GetTag(Resource.Id.alnevex_news_icon)?.ToString() != image)
+                    {
+                        bitmap?.Dispose();
+                    }
+                    else if (bitmap != null)
                     {
                         view.SetImageBitmap(bitmap);
                         view.Visibility = ViewStates.Visible;
