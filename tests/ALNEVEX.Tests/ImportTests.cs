@@ -11,7 +11,7 @@ using ALNEVEX.Core.Importers.Overviews;
 using ALNEVEX.Core.Queries.Calculators;
 using ALNEVEX.Core.Queries.Duty;
 using ALNEVEX.Core.Queries.Offices;
-using ALNEVEX.Core.Queries.Ovierviews;
+using ALNEVEX.Core.Queries.Overviews;
 using ALNEVEX.Core.Services.Calculators;
 using ALNEVEX.Core.Services.Common;
 using ALNEVEX.Core.Services.Duty;
@@ -140,15 +140,15 @@ namespace ALNEVEX.Tests
         [Fact]
         public async Task OverviewsAreStoredUpdatedAndKeptOnFailure()
         {
-            Assert.True(await new OverviewsImporter(db, new ProductionOverivewConfiguration()).ImportAsync());
-            var queries = new OverivewsQueries(db);
+            Assert.True(await new OverviewsImporter(db, new ProductionOverviewConfiguration()).ImportAsync());
+            var queries = new OverviewsQueries(db);
             Assert.Equal(new[] { "bruto-netto-rechner", "pendlerrechner" }, (await queries.GetOverviews()).Select(o => o.OverviewName));
             Assert.Equal("Pendlerpauschale berechnen", (await queries.GetOverviews()).Last().OverviewValue);
 
             var connection = await db.GetConnection();
             await connection.UpdateAsync(new OverviewEntity { OverviewName = "pendlerrechner", OverviewValue = "alt" });
             await connection.InsertAsync(new OverviewEntity { OverviewName = "alt" });
-            Assert.True(await new OverviewsImporter(db, new ProductionOverivewConfiguration()).ImportAsync());
+            Assert.True(await new OverviewsImporter(db, new ProductionOverviewConfiguration()).ImportAsync());
             Assert.Equal(new[] { "Brutto und Netto für 2026", "Pendlerpauschale berechnen" }, (await queries.GetOverviews()).Select(o => o.OverviewValue));
 
             await connection.InsertAsync(new OverviewEntity { OverviewName = "alt" });

@@ -3,7 +3,7 @@ using System.Linq;
 using ALNEVEX.Core.Queries.Calculators;
 using ALNEVEX.Core.Queries.Duty;
 using ALNEVEX.Core.Queries.Offices;
-using ALNEVEX.Core.Queries.Ovierviews;
+using ALNEVEX.Core.Queries.Overviews;
 using ALNEVEX.Droid.Database;
 using ALNEVEX.Helpers;
 using XLabs.Ioc;
@@ -43,7 +43,7 @@ namespace ALNEVEX.Tests
             Assert.Equal(6, DeviceApp.Wait(queries.GetDutyCategory(queries.LimitsCategoryKey)).SubCategories.Count);
             Assert.Equal("Zollinfo-Center", DeviceApp.Wait(queries.GetInformationOffice()).Name);
             Assert.Equal(3, DeviceApp.Wait(Resolver.Resolve<IGrossNetYearsQueries>().GetGrossNetYears()).Count());
-            Assert.Equal(2, DeviceApp.Wait(Resolver.Resolve<IOverivewsQueries>().GetOverviews()).Count());
+            Assert.Equal(2, DeviceApp.Wait(Resolver.Resolve<IOverviewsQueries>().GetOverviews()).Count());
         }
 
         [Fact]

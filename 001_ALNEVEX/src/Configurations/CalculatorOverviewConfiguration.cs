@@ -67,7 +67,7 @@ namespace ALNEVEX.Configurations
         private async Task<Models.MenuItem[]> UpdateOverlays()
         {
             // Reads the overviews stored by the overview import.
-            var overviews = (await Resolver.Resolve<ALNEVEX.Core.Queries.Ovierviews.IOverivewsQueries>().GetOverviews()).ToList<ALNEVEX.Core.Database.Entities.OverviewEntity>();
+            var overviews = (await Resolver.Resolve<ALNEVEX.Core.Queries.Overviews.IOverviewsQueries>().GetOverviews()).ToList<ALNEVEX.Core.Database.Entities.OverviewEntity>();
             // The names must match the OverviewName values of the imported data exactly, including
             // their spelling.
             var commuterOverview = overviews.Find(o => o.OverviewName == "pendlerrechner");

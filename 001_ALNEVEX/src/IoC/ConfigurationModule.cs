@@ -29,7 +29,7 @@ namespace ALNEVEX.IoC
                 container.Register<Core.Services.Duty.ICountryServiceConfiguration, Core.Services.Duty.ProductionCountryServiceConfiguration>();
                 container.Register<Core.Services.Duty.IDutyInformationServiceConfiguration, Core.Services.Duty.ProductionDutyInformationServiceConfiguration>();
                 container.Register<Core.Services.Calculators.IGrossNetYearsServiceConfiguration, Core.Services.Calculators.ProductionGrossNetYearsServiceConfiguration>();
-                container.Register<Core.Services.Common.IOverviewsConfiguration, Core.Services.Overviews.ProductionOverivewConfiguration>();
+                container.Register<Core.Services.Common.IOverviewsConfiguration, Core.Services.Overviews.ProductionOverviewConfiguration>();
             }
             else
             {
@@ -39,7 +39,7 @@ namespace ALNEVEX.IoC
                 container.Register<Core.Services.Duty.ICountryServiceConfiguration, Core.Services.Duty.DefaultCountryServiceConfiguration>();
                 container.Register<Core.Services.Duty.IDutyInformationServiceConfiguration, Core.Services.Duty.DefaultDutyInformationServiceConfiguration>();
                 container.Register<Core.Services.Calculators.IGrossNetYearsServiceConfiguration, Core.Services.Calculators.DevelopmentGrossNetYearsServiceConfiguration>();
-                container.Register<Core.Services.Common.IOverviewsConfiguration, Core.Services.Overviews.DevelopmentOverivewConfiguration>();
+                container.Register<Core.Services.Common.IOverviewsConfiguration, Core.Services.Overviews.DevelopmentOverviewConfiguration>();
             }
         }
     }

@@ -38,7 +38,7 @@ namespace ALNEVEX.IoC
             container.Register(r => new Core.Queries.Calculators.GrossNetYearsQueries(r.Resolve<Core.Database.IBMFDatabase>()) as Core.Queries.Calculators.IGrossNetYearsQueries);
             
             container.Register(r => new Core.Importers.Overviews.OverviewsImporter(r.Resolve<Core.Database.IBMFDatabase>(), r.Resolve<Core.Services.Common.IOverviewsConfiguration>()) as Core.Importers.Common.DataImporter<Core.Services.Overviews.Models.Overview>);
-            container.Register(r => new Core.Queries.Ovierviews.OverivewsQueries(r.Resolve<Core.Database.IBMFDatabase>()) as Core.Queries.Ovierviews.IOverivewsQueries);
+            container.Register(r => new Core.Queries.Overviews.OverviewsQueries(r.Resolve<Core.Database.IBMFDatabase>()) as Core.Queries.Overviews.IOverviewsQueries);
         }
     }
 }

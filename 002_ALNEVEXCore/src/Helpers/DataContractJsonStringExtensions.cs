@@ -9,8 +9,7 @@ namespace ALNEVEX.Core.Helpers
         public static string StripTypeInformation(this string typedJson)
         {
             // Removes a whole "__type": "..." pair plus one trailing comma, in any letter case.
-            string retVal = Regex.Replace(typedJson, @"""__type""\s*:\s*""[^""]*"",?", "", RegexOptions.IgnoreCase);
-            return retVal;
+            return Regex.Replace(typedJson, @"""__type""\s*:\s*""[^""]*"",?", "", RegexOptions.IgnoreCase);
         }
 
         public static string ToJsonString(this double value)

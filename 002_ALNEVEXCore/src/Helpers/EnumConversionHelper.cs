@@ -10,10 +10,10 @@ namespace ALNEVEX.Core.Helpers
     /// </summary>
     public static class EnumConversionHelper
     {
-        public static string ToEnumString<T>(T type)
+        public static string ToEnumString<T>(T value)
         {
             var enumType = typeof(T);
-            var name = Enum.GetName(enumType, type);
+            var name = Enum.GetName(enumType, value);
             // Single() throws unless the member has exactly one EnumMember attribute, so every
             // member of T needs one.
             var enumMemberAttribute = ((EnumMemberAttribute[])enumType.GetRuntimeField(name).GetCustomAttributes(typeof(EnumMemberAttribute), true)).Single();

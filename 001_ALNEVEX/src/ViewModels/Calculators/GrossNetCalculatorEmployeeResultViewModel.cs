@@ -26,7 +26,7 @@ namespace ALNEVEX.ViewModels.Calculators
 		{
 			IList<IncomeComponentListItem> items = new List<IncomeComponentListItem>();
 
-			this.AddGroupListItem(items, GrossNetResult.EmployeeGross.Monthly, GrossNetResult.Monthly, DEFAULT_TITLE, GrossNetResult.FamilyBonusSavingsMontly);
+			this.AddGroupListItem(items, GrossNetResult.EmployeeGross.Monthly, GrossNetResult.Monthly, DEFAULT_TITLE, GrossNetResult.FamilyBonusSavingsMonthly);
 			this.AddGroupListItem(items, GrossNetResult.EmployeeGross.Yearly, GrossNetResult.YearlySum, "Jahresbezug",GrossNetResult.FamilyBonusSavingsYearly);
 			// The 13th and 14th salary rows pass 0 as family bonus; only the monthly and yearly
 			// rows carry a value.
@@ -66,14 +66,14 @@ namespace ALNEVEX.ViewModels.Calculators
 
 				// Each savings row is added only for a positive amount, so the block can shrink to
 				// just the header and the sum row.
-				if (GrossNetResult.FamilyBonusSavingsMontly > 0)
+				if (GrossNetResult.FamilyBonusSavingsMonthly > 0)
 				{
 					IncomeComponentListItem proofOfSavingFamilieElement = new IncomeComponentListItem
 					{
 						Title = "",
 						GrossName = LocalizationResources.TimeFrame_Monthly,
 						SocialInsuranceName = LocalizationResources.TimeFrame_Yearly,
-						GrossValue = GrossNetResult.FamilyBonusSavingsMontly,
+						GrossValue = GrossNetResult.FamilyBonusSavingsMonthly,
 						SocialInsuranceValue = GrossNetResult.FamilyBonusSavingsYearly,
 						NewSavings_Subtitle = LocalizationResources.FamilyBonusSavings,
 						ShowFamilyBonusSavings = false,

@@ -36,7 +36,7 @@ namespace ALNEVEX.ViewModels.Calculators
                 Title = title,
                 FamilyBonusSavingsMontlyName = LocalizationResources.TimeFrame_Monthly,
                 FamilyBonusSavingsYearlyName = LocalizationResources.TimeFrame_Yearly,
-                FamilyBonusSavingsMontlyValue = GrossNetResult.FamilyBonusSavingsMontly,
+                FamilyBonusSavingsMontlyValue = GrossNetResult.FamilyBonusSavingsMonthly,
                 FamilyBonusSavingsYearlyValue = GrossNetResult.FamilyBonusSavingsYearly,
             };
             item.AccessibilityDescription = CreateAccessibilityDescription(item);

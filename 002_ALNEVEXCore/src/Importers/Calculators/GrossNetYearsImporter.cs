@@ -54,35 +54,35 @@ namespace ALNEVEX.Core.Importers.Calculators
 
                 var connection = await base.db.GetConnection();
 
-                List<GrossNetYearEntity> serviceEntities = await connection.Table<GrossNetYearEntity>().ToListAsync();
+                List<GrossNetYearEntity> entities = await connection.Table<GrossNetYearEntity>().ToListAsync();
 
                 List<GrossNetYearEntity> updateEntities = new List<GrossNetYearEntity>();
                 List<GrossNetYearEntity> insertEntities = new List<GrossNetYearEntity>();
                 // Holds all local rows by ServiceId until they are matched. The rows left over are
                 // years the service dropped. Duplicate local ServiceIds make ToDictionary throw.
-                Dictionary<string, GrossNetYearEntity> deleteEntities = serviceEntities.ToDictionary(e => e.ServiceId);
+                Dictionary<string, GrossNetYearEntity> deleteEntities = entities.ToDictionary(e => e.ServiceId);
 
                 for (int order = 0; order < importYears.Length; order++)
                 { 
                     var year = importYears[order];
 
-                    var serviceEntity = serviceEntities.FirstOrDefault(e => e.ServiceId == year.ServiceId);
+                    var yearEntity = entities.FirstOrDefault(e => e.ServiceId == year.ServiceId);
 
-                    if (serviceEntity != null)
+                    if (yearEntity != null)
                     {
-                        serviceEntity.MapFromServiceGrossNetYear(year);
+                        yearEntity.MapFromServiceGrossNetYear(year);
                         // Order is the zero-based position in the service response, so the third
                         // year gets 2. New rows get it the same way.
-                        serviceEntity.Order = order;
-                        updateEntities.Add(serviceEntity);
-                        deleteEntities.Remove(serviceEntity.ServiceId);
+                        yearEntity.Order = order;
+                        updateEntities.Add(yearEntity);
+                        deleteEntities.Remove(yearEntity.ServiceId);
                     }
                     else
                     {
-                        serviceEntity = new GrossNetYearEntity();
-                        serviceEntity.MapFromServiceGrossNetYear(year);
-                        serviceEntity.Order = order;
-                        insertEntities.Add(serviceEntity);
+                        yearEntity = new GrossNetYearEntity();
+                        yearEntity.MapFromServiceGrossNetYear(year);
+                        yearEntity.Order = order;
+                        insertEntities.Add(yearEntity);
                     }
                 }
 

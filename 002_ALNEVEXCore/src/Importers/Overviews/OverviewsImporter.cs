@@ -52,30 +52,30 @@ namespace ALNEVEX.Core.Importers.Overviews
 
                 var connection = await base.db.GetConnection();
 
-                List<OverviewEntity> serviceEntities = await connection.Table<OverviewEntity>().ToListAsync();
+                List<OverviewEntity> entities = await connection.Table<OverviewEntity>().ToListAsync();
 
                 List<OverviewEntity> updateEntities = new List<OverviewEntity>();
                 List<OverviewEntity> insertEntities = new List<OverviewEntity>();
                 // Starts with every local row keyed by name. Matched rows are removed below, so
                 // the rows left are those the service no longer lists. Local names must be unique,
                 // or ToDictionary throws.
-                Dictionary<string, OverviewEntity> deleteEntities = serviceEntities.ToDictionary(e => e.OverviewName);
+                Dictionary<string, OverviewEntity> deleteEntities = entities.ToDictionary(e => e.OverviewName);
 
                 foreach (var overview in importOverviews)
                 {
-                    var serviceEntity = serviceEntities.FirstOrDefault(e => e.OverviewName == overview.OverviewName);
+                    var overviewEntity = entities.FirstOrDefault(e => e.OverviewName == overview.OverviewName);
 
-                    if (serviceEntity != null)
+                    if (overviewEntity != null)
                     {
-                        serviceEntity.MapFromServiceOverview(overview);
-                        updateEntities.Add(serviceEntity);
-                        deleteEntities.Remove(serviceEntity.OverviewName);
+                        overviewEntity.MapFromServiceOverview(overview);
+                        updateEntities.Add(overviewEntity);
+                        deleteEntities.Remove(overviewEntity.OverviewName);
                     }
                     else
                     {
-                        serviceEntity = new OverviewEntity();
-                        serviceEntity.MapFromServiceOverview(overview);
-                        insertEntities.Add(serviceEntity);
+                        overviewEntity = new OverviewEntity();
+                        overviewEntity.MapFromServiceOverview(overview);
+                        insertEntities.Add(overviewEntity);
                     }
                 }
 

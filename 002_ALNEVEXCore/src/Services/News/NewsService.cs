@@ -66,17 +66,15 @@ namespace ALNEVEX.Core.Services.News
 
                 try
                 {
-                    var text = "";
                     HttpResponseMessage response = await client.GetAsync(route);
                     response.EnsureSuccessStatusCode();
-                    text = await response.Content.ReadAsStringAsync();
-                    var jsonString = text;
+                    var jsonString = await response.Content.ReadAsStringAsync();
                     // Deserialization and mapping run on a pool thread so a large feed does not
                     // block the caller's context.
                     result = await Task.Run(() =>
                     {
-                        var serialzer = new JsonSerializer();
-                        var jsonResult = serialzer.Deserialize<NewsResult>(jsonString);
+                        var serializer = new JsonSerializer();
+                        var jsonResult = serializer.Deserialize<NewsResult>(jsonString);
                         var newsEntries = new List<NewsEntry>();
 
                         // Entries are read when any news block of the first body has some; a block

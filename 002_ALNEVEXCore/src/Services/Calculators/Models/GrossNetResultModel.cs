@@ -5,13 +5,14 @@ namespace ALNEVEX.Core.Services.Calculators.Models
     [DataContract]
     public class GrossNetResultModel
     {
-        private Income _employeeGross;
         /// <summary>
         /// The brutto setter reads EmployeeGross, whose lazy getter keeps it from being null during
         /// deserialization.
         /// </summary>
+        private Income _employeeGross;
+
         [DataMember(Name = "ersparfabo")]
-        public double FamilyBonusSavingsMontly { get; set; }
+        public double FamilyBonusSavingsMonthly { get; set; }
 
         [DataMember(Name = "ersparfabojahr")]
         public double FamilyBonusSavingsYearly { get; set; }

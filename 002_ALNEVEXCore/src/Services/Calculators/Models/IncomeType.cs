@@ -12,7 +12,7 @@ namespace ALNEVEX.Core.Services.Calculators.Models
         /// Static fields initialize in textual order, so this dictionary must be declared before
         /// Gross and Net or registration would hit null.
         /// </summary>
-        private static readonly Dictionary<string, IncomeType> _instance = new Dictionary<string, IncomeType>();
+        private static readonly Dictionary<string, IncomeType> _instances = new Dictionary<string, IncomeType>();
 
         public static readonly IncomeType Gross = new IncomeType(1, "bruttonetto_familienbonus");
         public static readonly IncomeType Net = new IncomeType(2, "nettobrutto_familienbonus");
@@ -24,7 +24,7 @@ namespace ALNEVEX.Core.Services.Calculators.Models
         {
             _value = value;
             _name = name;
-            _instance[name] = this;
+            _instances[name] = this;
         }
 
         public override string ToString()
@@ -39,7 +39,7 @@ namespace ALNEVEX.Core.Services.Calculators.Models
         public static explicit operator IncomeType(string name)
         {
             IncomeType result;
-            if (_instance.TryGetValue(name, out result))
+            if (_instances.TryGetValue(name, out result))
                 return result;
 
             throw new InvalidCastException();
@@ -48,7 +48,7 @@ namespace ALNEVEX.Core.Services.Calculators.Models
         public static IEnumerable<IncomeType> GetEntries()
         {
             // Returns the live dictionary view, in no guaranteed order.
-            return _instance.Values;
+            return _instances.Values;
         }
 
 

@@ -3,9 +3,10 @@ using ALNEVEX.Core.Services.Common;
 namespace ALNEVEX.Core.Services.Overviews
 {
     /// <summary>
-    /// Development settings for the overview feed. They currently match production.
+    /// Production settings for the overview feed. BaseAddress plus Route make the full file
+    /// location.
     /// </summary>
-    public class DevelopmentOverivewConfiguration : IOverviewsConfiguration
+    public class ProductionOverviewConfiguration : IOverviewsConfiguration
     {
         public string BaseAddress => "http://content.example/";
 

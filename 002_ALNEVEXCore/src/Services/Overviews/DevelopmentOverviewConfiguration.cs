@@ -3,10 +3,9 @@ using ALNEVEX.Core.Services.Common;
 namespace ALNEVEX.Core.Services.Overviews
 {
     /// <summary>
-    /// Production settings for the overview feed. BaseAddress plus Route make the full file
-    /// location.
+    /// Development settings for the overview feed. They currently match production.
     /// </summary>
-    public class ProductionOverivewConfiguration : IOverviewsConfiguration
+    public class DevelopmentOverviewConfiguration : IOverviewsConfiguration
     {
         public string BaseAddress => "http://content.example/";
 

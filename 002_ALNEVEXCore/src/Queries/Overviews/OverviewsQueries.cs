@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-namespace ALNEVEX.Core.Queries.Ovierviews
+namespace ALNEVEX.Core.Queries.Overviews
 {
-    public class OverivewsQueries : IOverivewsQueries
+    public class OverviewsQueries : IOverviewsQueries
     {
         private readonly IBMFDatabase _db;
 
-        public OverivewsQueries(IBMFDatabase db)
+        public OverviewsQueries(IBMFDatabase db)
         {
             _db = db;
         }

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ALNEVEX.Core.Database.Entities;
 
-namespace ALNEVEX.Core.Queries.Ovierviews
+namespace ALNEVEX.Core.Queries.Overviews
 {
 	/// <summary>
 	/// Reads the overview entries stored in the local database.
 	/// </summary>
-	public interface IOverivewsQueries
+	public interface IOverviewsQueries
 	{
 		Task<IEnumerable<OverviewEntity>> GetOverviews();
 	}
