@@ -48,7 +48,7 @@ namespace ALNEVEX
             ViewFactory.Register<GrossNetCalculatorPage, ViewModels.Calculators.GrossNetCalculatorViewModel>();
             ViewFactory.Register<GrossNetCalculatorEmployerResultPage, ViewModels.Calculators.GrossNetCalculatorEmployerResultViewModel>();
             ViewFactory.Register<GrossNetCalculatorEmployeeResultPage, ViewModels.Calculators.GrossNetCalculatorEmployeeResultViewModel>();
-            ViewFactory.Register<GrossNetCalculatorFamilyBonusResultPage, ViewModels.Calculators.GrossNetCalculatorFamiliyBonusViewModel>();
+            ViewFactory.Register<GrossNetCalculatorFamilyBonusResultPage, ViewModels.Calculators.GrossNetCalculatorFamilyBonusViewModel>();
             // HelpPage is paired only with the gross/net calculator help view model here.
             ViewFactory.Register<HelpPage, ViewModels.Calculators.GrossNetCalculatorHelpViewModel>();
             ViewFactory.Register<CommuterCalculatorPage, ViewModels.Calculators.CommuterCalculatorViewModel>();

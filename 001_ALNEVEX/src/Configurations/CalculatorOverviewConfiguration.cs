@@ -67,7 +67,7 @@ namespace ALNEVEX.Configurations
         private async Task<Models.MenuItem[]> UpdateOverlays()
         {
             // Reads the overviews stored by the overview import.
-            var overviews = (await Resolver.Resolve<ALNEVEX.Core.Queries.Overviews.IOverviewsQueries>().GetOverviews()).ToList<ALNEVEX.Core.Database.Entities.OverviewEntity>();
+            var overviews = (await Resolver.Resolve<ALNEVEX.Core.Queries.Overviews.IOverviewsQueries>().GetOverviews()).ToList();
             // The names must match the OverviewName values of the imported data exactly, including
             // their spelling.
             var commuterOverview = overviews.Find(o => o.OverviewName == "pendlerrechner");
@@ -85,9 +85,8 @@ namespace ALNEVEX.Configurations
                         item.SubTitleVisible = grossnetOverview?.ShowOverview ?? false;
                         break;
                     case "calccommuter":
-                       
-                                item.SubTitle = commuterOverview?.OverviewValue;
-                                item.SubTitleVisible = commuterOverview?.ShowOverview ?? false;
+                        item.SubTitle = commuterOverview?.OverviewValue;
+                        item.SubTitleVisible = commuterOverview?.ShowOverview ?? false;
                         break;
                 }
             }

@@ -29,7 +29,7 @@ namespace ALNEVEX.Models
             }
         }
 
-        public bool HasCommunterAllowance
+        public bool HasCommuterAllowance
         {
             get 
             {

@@ -57,11 +57,11 @@ namespace ALNEVEX.Models
 
         public double EmployerFullExpensesValue { get; set; }
 
-        public string FamilyBonusSavingsMontlyName { get; set; }
+        public string FamilyBonusSavingsMonthlyName { get; set; }
 
         public string FamilyBonusSavingsYearlyName { get; set; }
 
-        public double FamilyBonusSavingsMontlyValue { get; set; }
+        public double FamilyBonusSavingsMonthlyValue { get; set; }
 
         public double FamilyBonusSavingsYearlyValue { get; set; }
 

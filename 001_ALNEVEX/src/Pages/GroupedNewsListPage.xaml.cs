@@ -26,9 +26,7 @@ namespace ALNEVEX.Pages
 			NewsListView.ItemTemplate = new DataTemplate (() => new NewsItemCell ());
 			NewsListView.ItemTemplate.SetBinding (NewsItemCell.IsLoadingItemProperty, "IsLoadingItem");
 			NewsListView.ItemTemplate.SetBinding (NewsItemCell.IsMoreItemProperty, "IsMoreItem");
-			// The cell property is bound to "IsNewsItem", not "IsNewItem", so the source path must
-			// keep that spelling.
-			NewsListView.ItemTemplate.SetBinding (NewsItemCell.IsNewItemProperty, "IsNewsItem");
+			NewsListView.ItemTemplate.SetBinding (NewsItemCell.IsNewsItemProperty, "IsNewsItem");
 			NewsListView.ItemTemplate.SetBinding (NewsItemCell.TitelProperty, "Title");
 			NewsListView.ItemTemplate.SetBinding (NewsItemCell.IconProperty, "Icon");
 			NewsListView.ItemTemplate.SetBinding (NewsItemCell.FormattedDateProperty, "FormattedDate");

@@ -19,7 +19,7 @@ namespace ALNEVEX.Pages
             NewsListView.ItemTemplate = new DataTemplate(typeof(NewsItemCell));
             NewsListView.ItemTemplate.SetBinding(NewsItemCell.IsLoadingItemProperty, "IsLoadingItem");
             NewsListView.ItemTemplate.SetBinding(NewsItemCell.IsMoreItemProperty, "IsMoreItem");
-            NewsListView.ItemTemplate.SetBinding(NewsItemCell.IsNewItemProperty, "IsNewsItem");
+            NewsListView.ItemTemplate.SetBinding(NewsItemCell.IsNewsItemProperty, "IsNewsItem");
             NewsListView.ItemTemplate.SetBinding(NewsItemCell.TitelProperty, "Title");
             NewsListView.ItemTemplate.SetBinding(NewsItemCell.IconProperty, "Icon");
             NewsListView.ItemTemplate.SetBinding(NewsItemCell.FormattedDateProperty, "FormattedDate");

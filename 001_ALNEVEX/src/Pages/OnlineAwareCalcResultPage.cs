@@ -17,9 +17,9 @@ namespace ALNEVEX.Pages
             {
                 // Replays the current state first, since a change sent before subscribing would
                 // otherwise be missed.
-                newsStateChanged(viewModel, viewModel.CurrentState);
+                OnCalcStateChanged(viewModel, viewModel.CurrentState);
             }
-            MessagingCenter.Subscribe<OnlineAwareCalcViewModel, OnlineAwareCalcViewModel.CalcState>(this, OnlineAwareCalcViewModel.CalcStateChanged, newsStateChanged);
+            MessagingCenter.Subscribe<OnlineAwareCalcViewModel, OnlineAwareCalcViewModel.CalcState>(this, OnlineAwareCalcViewModel.CalcStateChanged, OnCalcStateChanged);
         }
         
         protected override void OnDisappearing()
@@ -29,9 +29,9 @@ namespace ALNEVEX.Pages
             MessagingCenter.Unsubscribe<OnlineAwareCalcViewModel, OnlineAwareCalcViewModel.CalcState>(this, OnlineAwareCalcViewModel.CalcStateChanged);
         }
 
-        private void newsStateChanged(OnlineAwareCalcViewModel arg1, OnlineAwareCalcViewModel.CalcState arg2)
+        private void OnCalcStateChanged(OnlineAwareCalcViewModel viewModel, OnlineAwareCalcViewModel.CalcState state)
         {
-            switch (arg2)
+            switch (state)
             {
                 case OnlineAwareCalcViewModel.CalcState.NoInternet:
                     DisplayAlert("Fehler", "Das Service konnte nicht geladen werden, da es nur online verfügbar ist.", "Ok");

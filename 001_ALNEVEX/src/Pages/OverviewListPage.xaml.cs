@@ -25,7 +25,7 @@ namespace ALNEVEX.Pages
 
             var viewmodel = BindingContext as IFooterViewModel;
 
-            this.CalulatorOverviewListView.Footer = viewmodel?.FooterView;
+            this.CalculatorOverviewListView.Footer = viewmodel?.FooterView;
             // 1.775 is width over height for the background image container.
             this.AspectContainer.AspectRatio = 1.775;
         }

@@ -25,7 +25,7 @@ namespace ALNEVEX.ViewModels
 		/// Key into Application.Current.Properties, which persists the family-bonus hint flag
 		/// across launches.
 		/// </summary>
-		private const string FamiliBonusKey = "FamiliBonusKey";
+		private const string FamilyBonusKey = "FamiliBonusKey";
 
 		public ICommand ShowCalculatorCommand {
 			get {
@@ -45,10 +45,10 @@ namespace ALNEVEX.ViewModels
 		public bool IsFamilyBonusVisible {
 			get { 
 				// Absent key means the hint has never been dismissed, so it defaults to visible.
-				return !Xamarin.Forms.Application.Current.Properties.ContainsKey (FamiliBonusKey) ? true : (bool)Xamarin.Forms.Application.Current.Properties[FamiliBonusKey]; 
+				return !Xamarin.Forms.Application.Current.Properties.ContainsKey (FamilyBonusKey) ? true : (bool)Xamarin.Forms.Application.Current.Properties[FamilyBonusKey]; 
 			}
 			set { 
-				Xamarin.Forms.Application.Current.Properties [FamiliBonusKey] = value; 
+				Xamarin.Forms.Application.Current.Properties [FamilyBonusKey] = value; 
 			}
 		}
 

@@ -94,15 +94,15 @@ namespace ALNEVEX.Views
             var level = (int)newValue;
             // Levels beyond the table reuse its last entry. With two entries, level 3 maps to
             // index 1.
-            var aboveMax = (level < _levelGradients.Length);
-            int newLevel = aboveMax ? level : _levelGradients.Length - 1;
+            var isKnownLevel = (level < _levelGradients.Length);
+            int levelIndex = isKnownLevel ? level : _levelGradients.Length - 1;
 
-            var levelGradient = _levelGradients[newLevel];
+            var levelGradient = _levelGradients[levelIndex];
             var cell = (MenuCell)bindable;
             cell.GradientContainer.GradientStartColor = levelGradient.Item1;
             cell.GradientContainer.GradientEndColor = levelGradient.Item2;
 
-            var levelTextColor = _levelTextColors[newLevel];
+            var levelTextColor = _levelTextColors[levelIndex];
             cell.MenuTitleLabel.TextColor = levelTextColor;
         }
 

@@ -12,7 +12,7 @@ namespace ALNEVEX.Views
 
         public static readonly BindableProperty IsMoreItemProperty = BindableProperty.Create("IsMoreItem", typeof(bool), typeof(NewsItemCell), false);
 
-        public static readonly BindableProperty IsNewItemProperty = BindableProperty.Create("IsNewsItem", typeof(bool), typeof(NewsItemCell), false);
+        public static readonly BindableProperty IsNewsItemProperty = BindableProperty.Create("IsNewsItem", typeof(bool), typeof(NewsItemCell), false);
 
         public static readonly BindableProperty TitelProperty = BindableProperty.Create("Titel", typeof(string), typeof(NewsItemCell), string.Empty);
 
@@ -34,8 +34,8 @@ namespace ALNEVEX.Views
 
         public bool IsNewsItem
         {
-            get { return (bool)GetValue(IsNewItemProperty); }
-            set { SetValue(IsNewItemProperty, value); }
+            get { return (bool)GetValue(IsNewsItemProperty); }
+            set { SetValue(IsNewsItemProperty, value); }
         }
 
         public string Titel

@@ -60,7 +60,7 @@ namespace ALNEVEX.ViewModels.Calculators
 				};
 				// The header only sets NewSavings_Title, so the monthly and yearly values in its
 				// spoken text come from whatever defaults the item has.
-				proofOfSavingHeaderElement.AccessibilityDescription = this.CreateAccessibilityFamiliyBonusDescription(proofOfSavingHeaderElement);
+				proofOfSavingHeaderElement.AccessibilityDescription = this.CreateAccessibilityFamilyBonusDescription(proofOfSavingHeaderElement);
 
 				items.Add(proofOfSavingHeaderElement);
 
@@ -68,7 +68,7 @@ namespace ALNEVEX.ViewModels.Calculators
 				// just the header and the sum row.
 				if (GrossNetResult.FamilyBonusSavingsMonthly > 0)
 				{
-					IncomeComponentListItem proofOfSavingFamilieElement = new IncomeComponentListItem
+					IncomeComponentListItem proofOfSavingFamilyElement = new IncomeComponentListItem
 					{
 						Title = "",
 						GrossName = LocalizationResources.TimeFrame_Monthly,
@@ -87,8 +87,8 @@ namespace ALNEVEX.ViewModels.Calculators
 						SumFontAttribute = FontAttributes.None,
 					};
 
-					proofOfSavingFamilieElement.AccessibilityDescription = this.CreateAccessibilityFamiliyBonusDescription(proofOfSavingFamilieElement);
-					items.Add(proofOfSavingFamilieElement);
+					proofOfSavingFamilyElement.AccessibilityDescription = this.CreateAccessibilityFamilyBonusDescription(proofOfSavingFamilyElement);
+					items.Add(proofOfSavingFamilyElement);
 
 				}
 
@@ -113,7 +113,7 @@ namespace ALNEVEX.ViewModels.Calculators
 						SumFontAttribute = FontAttributes.None,
 					};
 
-					proofOfSavingLowIncome.AccessibilityDescription = this.CreateAccessibilityFamiliyBonusDescription(proofOfSavingLowIncome);
+					proofOfSavingLowIncome.AccessibilityDescription = this.CreateAccessibilityFamilyBonusDescription(proofOfSavingLowIncome);
 					items.Add(proofOfSavingLowIncome);
 				}
 
@@ -141,7 +141,7 @@ namespace ALNEVEX.ViewModels.Calculators
 						SumFontAttribute = FontAttributes.None,
 					};
 
-					proofOfSavingKids.AccessibilityDescription = this.CreateAccessibilityFamiliyBonusDescription(proofOfSavingKids);
+					proofOfSavingKids.AccessibilityDescription = this.CreateAccessibilityFamilyBonusDescription(proofOfSavingKids);
 					items.Add(proofOfSavingKids);
 				}
 
@@ -166,7 +166,7 @@ namespace ALNEVEX.ViewModels.Calculators
 					BgColorEnd = "#FFFFFF",
 					SumFontAttribute = FontAttributes.Bold,
 				};
-				proofOfSavingSum.AccessibilityDescription = this.CreateAccessibilityFamiliyBonusDescription(proofOfSavingSum);
+				proofOfSavingSum.AccessibilityDescription = this.CreateAccessibilityFamilyBonusDescription(proofOfSavingSum);
 				items.Add(proofOfSavingSum);
 			}
 		}
@@ -175,9 +175,9 @@ namespace ALNEVEX.ViewModels.Calculators
 		/// This reads the FamilyBonusSavings fields, which the savings rows above never set, so
 		/// their spoken values come from the item's defaults and not from the amounts shown.
 		/// </summary>
-		private string CreateAccessibilityFamiliyBonusDescription(IncomeComponentListItem item)
+		private string CreateAccessibilityFamilyBonusDescription(IncomeComponentListItem item)
 		{
-			return $"{item.Title}: {item.FamilyBonusSavingsMontlyName}: € {item.FamilyBonusSavingsMontlyValue: 0.00}, {item.FamilyBonusSavingsYearlyName}: € {item.FamilyBonusSavingsYearlyValue: 0.00}";
+			return $"{item.Title}: {item.FamilyBonusSavingsMonthlyName}: € {item.FamilyBonusSavingsMonthlyValue: 0.00}, {item.FamilyBonusSavingsYearlyName}: € {item.FamilyBonusSavingsYearlyValue: 0.00}";
 		}
 
 		private void AddGroupListItem(IList<IncomeComponentListItem> items, double employeeGross, GrossNetResultItemModel resultItem, string title, double familyBonus)

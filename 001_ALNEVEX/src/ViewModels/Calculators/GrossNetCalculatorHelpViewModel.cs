@@ -28,27 +28,25 @@ namespace ALNEVEX.ViewModels.Calculators
 		{
 
 			var assembly = this.GetType().GetTypeInfo().Assembly;
-			Stream stream = assembly.GetManifestResourceStream("ALNEVEX.Resources.Templates.HelpTemplate.html");
+			Stream templateStream = assembly.GetManifestResourceStream("ALNEVEX.Resources.Templates.HelpTemplate.html");
 			string text = "";
 			// If either resource name does not match, the stream is null and this throws.
-			using (var reader = new System.IO.StreamReader(stream, Encoding.Unicode))
+			using (var reader = new System.IO.StreamReader(templateStream, Encoding.Unicode))
 			{
 				text = reader.ReadToEnd();
 			}
 
-			var stream2 = assembly.GetManifestResourceStream(contentPath);
+			var contentStream = assembly.GetManifestResourceStream(contentPath);
 			string htmlContent = "";
-			using (var reader = new System.IO.StreamReader(stream2, Encoding.Unicode))
+			using (var reader = new System.IO.StreamReader(contentStream, Encoding.Unicode))
 			{
 				htmlContent = reader.ReadToEnd();
 			}
 			var htmlString = text.Replace("{{{HtmlContent}}}", htmlContent);
-			var hSource = new HtmlWebViewSource()
+			this.HtmlSource = new HtmlWebViewSource()
 			{
 				Html = htmlString
 			};
-
-			this.HtmlSource = hSource;
 		}
 	}
 

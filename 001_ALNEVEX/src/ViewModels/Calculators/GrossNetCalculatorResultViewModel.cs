@@ -96,7 +96,7 @@ namespace ALNEVEX.ViewModels.Calculators
 
                 GrossNetResultModel result = await service.CalculateGrossNet(GrossNetParameters);
 
-                sendState(result);
+                SendState(result);
 
                 if (result != null)
                 {

@@ -56,7 +56,7 @@ namespace ALNEVEX.ViewModels.Calculators
 
         protected ICommand _calculateEmployeeCommand;
         private ICommand _calculateEmployerCommand;
-        private ICommand _calculateFamilybonus;
+        private ICommand _calculateFamilyBonusCommand;
         private ICommand _showHelpCommand;
 
         #region Properties
@@ -432,7 +432,7 @@ namespace ALNEVEX.ViewModels.Calculators
             bool result = false;
 
             if (yearIndex >= 0 && yearIndex < YearItems.Count)
-                result = YearItems[yearIndex].HasCommunterAllowance;
+                result = YearItems[yearIndex].HasCommuterAllowance;
 
             return result;
         }
@@ -489,11 +489,11 @@ namespace ALNEVEX.ViewModels.Calculators
         {
             get
             {
-                if (_calculateFamilybonus == null)
+                if (_calculateFamilyBonusCommand == null)
                 {
-                    _calculateFamilybonus = this.CreateCalculateCommand<GrossNetCalculatorFamiliyBonusViewModel>();
+                    _calculateFamilyBonusCommand = this.CreateCalculateCommand<GrossNetCalculatorFamilyBonusViewModel>();
                 }
-                return _calculateFamilybonus;
+                return _calculateFamilyBonusCommand;
             }
         }
 

@@ -26,9 +26,9 @@ namespace ALNEVEX.ViewModels.Calculators
         /// Null is read as no connection, so a request that fails for any other reason also reports
         /// NoInternet.
         /// </summary>
-        protected void sendState(object CalcResult)
+        protected void SendState(object calcResult)
         {
-            CurrentState = (CalcResult != null) ? CalcState.Ok : CalcState.NoInternet;
+            CurrentState = (calcResult != null) ? CalcState.Ok : CalcState.NoInternet;
 
             MessagingCenter.Send<OnlineAwareCalcViewModel, CalcState>(this, CalcStateChanged, CurrentState);
         }

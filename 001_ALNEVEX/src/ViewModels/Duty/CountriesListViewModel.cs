@@ -85,16 +85,15 @@ namespace ALNEVEX.ViewModels.Duty
 		public ICommand DetailsCommand {
 			get {
 				if (_detailsCommand == null) {
-					_detailsCommand = new Command<CountryListItem>(async (CountryListItem countriesListItems) => {
+					_detailsCommand = new Command<CountryListItem>(async (CountryListItem countryListItem) => {
 						var queries = Resolver.Resolve<IDutyInformationQueries> ();
 						// Every country opens the same "limits" category; the country is passed
 						// along to pick country-specific content further down.
-						var category = (DutyLimitsEntity)await queries.GetDutyCategory("limits");
+						var dutyLimits = await queries.GetDutyCategory("limits");
 
-						var dutyLimits = category;
 						await Navigation.PushAsync<DutyLimitsListViewModel> ((viewModel, page) => {
 							viewModel.DutyLimits = dutyLimits;
-							viewModel.Country = countriesListItems.Country;
+							viewModel.Country = countryListItem.Country;
 						});
 					});
 				}

@@ -123,7 +123,7 @@ namespace ALNEVEX.ViewModels.Duty
 			}
 		}
 
-		private string GetContentForCountryType(CountryHTMLType HtmlKey) {
+		private string GetContentForCountryType(CountryHTMLType htmlKey) {
 			// The non-EU text is the fallback for any variant that is empty or whitespace, and
 			// also for a type that has no case below.
 			var htmlString = DutyLimits.HtmlNonEu ?? "";
@@ -132,7 +132,7 @@ namespace ALNEVEX.ViewModels.Duty
 				return htmlString;
 			}
 
-			switch (HtmlKey) {
+			switch (htmlKey) {
 			case CountryHTMLType.Eu:
 				if (!string.IsNullOrWhiteSpace (DutyLimits.HtmlEu)) {
 					htmlString = DutyLimits.HtmlEu;

@@ -123,23 +123,23 @@ namespace ALNEVEX.ViewModels.Duty
 		}
 
 		private void NavigateToDetailViewModel(DutyLimitsListItem item) {
-			var items = item.DutyLimits;
+			var dutyLimits = item.DutyLimits;
 			// Only the tobacco category for a country whose Eu flag is "N" uses the calculator;
 			// without a country it opens like any other category.
-			if (items.CategoryName == "Rauchwaren" && HasCountry && Country.Eu.Equals ("N")) {
+			if (dutyLimits.CategoryName == "Rauchwaren" && HasCountry && Country.Eu.Equals ("N")) {
 				Navigation.PushAsync<DutyLimitsTobaccosCalculatorViewModel> ((viewModel, page) => {
 					viewModel.Country = Country;
-					viewModel.DutyLimits = items;
+					viewModel.DutyLimits = dutyLimits;
 				});
 			} else if (item.DutyLimits.SubCategories != null && item.DutyLimits.SubCategories.Count > 0) {
 				Navigation.PushAsync<DutyLimitsListViewModel> ((viewModel, page) => {
 					viewModel.Country = Country;
-					viewModel.DutyLimits = items;
+					viewModel.DutyLimits = dutyLimits;
 				});
 			} else {
 				Navigation.PushAsync<DutyLimitsDetailsViewModel> ((viewModel, page) => {
 					viewModel.Country = Country;
-					viewModel.DutyLimits = items;
+					viewModel.DutyLimits = dutyLimits;
 				});
 			}
 		}

@@ -327,19 +327,19 @@ namespace ALNEVEX.ViewModels.Duty
         {
             // The maxima always come from the fixed non-EU limits of the service, not from the
             // DutyLimits property.
-            var singleCountryDutyLimits = DutyLimitsTobaccosCalculatorService.DutyLimitsTobaccosNonEu;
+            var nonEuLimits = DutyLimitsTobaccosCalculatorService.DutyLimitsTobaccosNonEu;
 
             MinimumCigarettes = 0;
-            MaximumCigarettes = singleCountryDutyLimits.MaximumCigarettes;
+            MaximumCigarettes = nonEuLimits.MaximumCigarettes;
 
             MinimumCigarillos = 0;
-            MaximumCigarillos = singleCountryDutyLimits.MaximumCigarillos;
+            MaximumCigarillos = nonEuLimits.MaximumCigarillos;
 
             MinimumCigars = 0;
-            MaximumCigars = singleCountryDutyLimits.MaximumCigars;
+            MaximumCigars = nonEuLimits.MaximumCigars;
 
             MinimumTobaccos = 0;
-            MaximumTobaccos = singleCountryDutyLimits.MaximumTobaccos;
+            MaximumTobaccos = nonEuLimits.MaximumTobaccos;
         }
 
         #region Commands

@@ -117,7 +117,7 @@ namespace ALNEVEX.ViewModels.Offices
                     // KeyNotFoundException.
                     officeListItems = new GradientListItemGroup<string, OfficeListItem>(statesDic[office.State].Name);
                     officeListItems.GradientStartColor = (Color)Application.Current.Resources["ALNEVEXDarkBlueGradientTop"];
-                    officeListItems.GradientEndColor = (Color)Application.Current.Resources["ALNEVEXDarkBlueGradientBottom"]; ;
+                    officeListItems.GradientEndColor = (Color)Application.Current.Resources["ALNEVEXDarkBlueGradientBottom"];
                     stateGroupsDic[office.State] = officeListItems;
                 }
                 officeListItems.Add(new OfficeListItem(office));

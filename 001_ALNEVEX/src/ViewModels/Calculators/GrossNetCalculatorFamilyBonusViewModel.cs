@@ -12,7 +12,7 @@ namespace ALNEVEX.ViewModels.Calculators
     /// <summary>
     /// For displaying Netto calculation result in a listview.
     /// </summary>
-    public class GrossNetCalculatorFamiliyBonusViewModel : GrossNetCalculatorResultViewModel
+    public class GrossNetCalculatorFamilyBonusViewModel : GrossNetCalculatorResultViewModel
     {
         public string Header => "Familienbonus +";
 
@@ -34,9 +34,9 @@ namespace ALNEVEX.ViewModels.Calculators
             IncomeComponentListItem item = new IncomeComponentListItem
             {
                 Title = title,
-                FamilyBonusSavingsMontlyName = LocalizationResources.TimeFrame_Monthly,
+                FamilyBonusSavingsMonthlyName = LocalizationResources.TimeFrame_Monthly,
                 FamilyBonusSavingsYearlyName = LocalizationResources.TimeFrame_Yearly,
-                FamilyBonusSavingsMontlyValue = GrossNetResult.FamilyBonusSavingsMonthly,
+                FamilyBonusSavingsMonthlyValue = GrossNetResult.FamilyBonusSavingsMonthly,
                 FamilyBonusSavingsYearlyValue = GrossNetResult.FamilyBonusSavingsYearly,
             };
             item.AccessibilityDescription = CreateAccessibilityDescription(item);
@@ -47,8 +47,8 @@ namespace ALNEVEX.ViewModels.Calculators
         {
             return String.Format("{0}: {1}: € {2: 0.00}, {3}: € {4: 0.00}",
                 item.Title,
-                item.FamilyBonusSavingsMontlyName,
-                item.FamilyBonusSavingsMontlyValue,
+                item.FamilyBonusSavingsMonthlyName,
+                item.FamilyBonusSavingsMonthlyValue,
                 item.FamilyBonusSavingsYearlyName,
                 item.FamilyBonusSavingsYearlyValue);
         }
