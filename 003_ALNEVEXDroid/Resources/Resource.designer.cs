@@ -1,6 +1,4 @@
-// The Resource class for the files in Resources/, kept by hand to the ids aapt gives them. The
-// icon/text row's numbers (layout 2131427359, ids 2131230778 to 2131230780) are the ones
-// IconTextItemCellRenderer uses.
+// The Resource class for the files in Resources/, kept by hand to the ids aapt gives them.
 namespace ALNEVEX.Droid
 {
     public partial class Resource

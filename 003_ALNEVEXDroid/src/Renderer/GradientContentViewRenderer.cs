@@ -30,7 +30,7 @@ namespace ALNEVEX.Droid.Renderer
             var gradient = new GradientDrawable(GradientDrawable.Orientation.TopBottom, colors);
             // SetBackgroundDrawable is used below SDK level 16, and the Background property at 16
             // and above.
-            if ((int) Build.VERSION.SdkInt < 16)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.JellyBean)
             {
                 SetBackgroundDrawable(gradient);
                 return;

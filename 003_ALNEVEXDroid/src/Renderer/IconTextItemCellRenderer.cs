@@ -35,7 +35,7 @@ namespace ALNEVEX.Droid.Renderer
 
         protected override global::Android.Views.View GetCellCore (Cell item, global::Android.Views.View convertView, ViewGroup parent, Context context)
         {
-            var sender = (IconTextItemCell)item;
+            var cell = (IconTextItemCell)item;
            
             global::Android.Views.View view = convertView;
             ViewHolder holder;
@@ -46,34 +46,34 @@ namespace ALNEVEX.Droid.Renderer
                 var activity = context as Activity;
                 // The typeface is loaded once and shared by every row this renderer creates.
                 typeface = typeface ?? Android.Graphics.Typeface.CreateFromAsset (activity.Resources.Assets, "fonts/ptserif.ttf");
-                view = activity.LayoutInflater.Inflate (2131427359, parent, false);
+                view = activity.LayoutInflater.Inflate (Resource.Layout.IconTextItemLayout, parent, false);
                 CustomBackground.setBackground(view, GradientDrawableHelper.getLightGradientDrawable());
                 holder = new ViewHolder ();
-                holder.country = view.FindViewById<TextView>(2131230780);               
-                holder.flag = view.FindViewById<ImageView> (2131230779);
+                holder.country = view.FindViewById<TextView>(Resource.Id.icon_text_item_text);               
+                holder.flag = view.FindViewById<ImageView> (Resource.Id.icon_text_item_icon);
                 holder.country.SetTextColor (textColor);
                 holder.country.Typeface = typeface;
                 // The same tag key must be used when reading the holder back for recycled rows.
-                view.SetTag (2131230778, holder);
+                view.SetTag (Resource.Id.icon_text_item_tag, holder);
             } 
             else
             {
-                holder = view.GetTag (2131230778) as ViewHolder;
+                holder = view.GetTag (Resource.Id.icon_text_item_tag) as ViewHolder;
             }
 
             // Text is set on every call, because a recycled row may still show another item's
             // text.
-            holder.country.Text = sender.Text;
+            holder.country.Text = cell.Text;
             // The flag remembers the icon it shows now, so a load that finishes after the row was
             // recycled for another item leaves it alone.
-            holder.flag.SetTag (2131230779, sender.Icon);
-            if (!string.IsNullOrWhiteSpace (sender.Icon)) {
-                var icon = sender.Icon;
+            holder.flag.SetTag (Resource.Id.icon_text_item_icon, cell.Icon);
+            if (!string.IsNullOrWhiteSpace (cell.Icon)) {
+                var icon = cell.Icon;
                 // The continuation runs on the captured UI context so the ImageView is touched on
                 // the UI thread.
                 ResourceManager.GetBitmapAsync (context.Resources, icon).ContinueWith (t => {
                     var bitmap = t.Result;
-                    if (holder.flag.GetTag (2131230779)?.ToString () != icon) {
+                    if (holder.flag.GetTag (Resource.Id.icon_text_item_icon)?.ToString () != icon) {
                         bitmap?.Dispose ();
                     } else if (bitmap != null) {
                         holder.flag.SetImageBitmap (bitmap);

@@ -49,7 +49,7 @@ namespace ALNEVEX.Droid.Renderer
         {
             var cell = (NewsItemCell)item;
 
-            var _cellView = convertView;
+            var cellView = convertView;
             var activity = context as global::Android.App.Activity;
 
 
@@ -57,37 +57,37 @@ namespace ALNEVEX.Droid.Renderer
 
             // A recycled view is reused only if its runtime type is exactly FrameLayout; otherwise
             // a new one is inflated.
-            if (_cellView == null || _cellView.GetType() != typeof(global::Android.Widget.FrameLayout))
+            if (cellView == null || cellView.GetType() != typeof(global::Android.Widget.FrameLayout))
             {
-                _cellView = activity.LayoutInflater.Inflate(Resource.Layout.NewsItemLayout, parent, false);
+                cellView = activity.LayoutInflater.Inflate(Resource.Layout.NewsItemLayout, parent, false);
 
                 ptserif = ptserif ?? Typeface.CreateFromAsset(context.Resources.Assets, "fonts/ptserif.ttf");
                 opensans = opensans ?? Typeface.CreateFromAsset(context.Resources.Assets, "fonts/opensans.ttf");
 
                 holder = new ViewHolder();
 
-                holder.root = _cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_root);
-                holder.content = _cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_content);
-                holder.loading = _cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_loading);
-                holder.moreContainer = _cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_more);
+                holder.root = cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_root);
+                holder.content = cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_content);
+                holder.loading = cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_loading);
+                holder.moreContainer = cellView.FindViewById<ViewGroup>(Resource.Id.alnevex_news_more);
 
-                holder.date = _cellView.FindViewById<TextView>(Resource.Id.alnevex_news_date);
+                holder.date = cellView.FindViewById<TextView>(Resource.Id.alnevex_news_date);
                 holder.date.Typeface = opensans;
                 holder.date.SetTextColor(textColorGrey);
-                holder.title = _cellView.FindViewById<TextView>(Resource.Id.alnevex_news_title);
+                holder.title = cellView.FindViewById<TextView>(Resource.Id.alnevex_news_title);
                 holder.title.Typeface = ptserif;
-                holder.icon = _cellView.FindViewById<ImageView>(Resource.Id.alnevex_news_icon);
+                holder.icon = cellView.FindViewById<ImageView>(Resource.Id.alnevex_news_icon);
 
-                holder.more = _cellView.FindViewById<TextView>(Resource.Id.alnevex_news_more_text);
+                holder.more = cellView.FindViewById<TextView>(Resource.Id.alnevex_news_more_text);
                 holder.more.Typeface = opensans;
                 holder.more.SetTextColor(textColorBlue);
-                holder.moreIcon = _cellView.FindViewById<ImageView>(Resource.Id.alnevex_news_more_icon);
+                holder.moreIcon = cellView.FindViewById<ImageView>(Resource.Id.alnevex_news_more_icon);
 
-                _cellView.SetTag(Resource.Id.alnevex_news_content, holder);
+                cellView.SetTag(Resource.Id.alnevex_news_content, holder);
             }
             else
             {
-                holder = _cellView.GetTag(Resource.Id.alnevex_news_content) as ViewHolder;
+                holder = cellView.GetTag(Resource.Id.alnevex_news_content) as ViewHolder;
             }
 
             // Runs on every bind, giving each row its own new gradient drawable.
@@ -112,7 +112,7 @@ namespace ALNEVEX.Droid.Renderer
                 addIcon(activity, holder.icon, cell.Icon);
             }
 
-            return _cellView;
+            return cellView;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Android.Content;
 using ALNEVEX;
 using ALNEVEX.Analytics;
 using ALNEVEX.Analytics.ETracker;
@@ -16,7 +15,7 @@ namespace ALNEVEX.Droid.Tracking
         /// </summary>
         public ETrackerTrackerDroid(AlnevexApplication app, IETrackerConfiguration config)
         {
-            _tracker = Tracker.GetInstance((Context)app);
+            _tracker = Tracker.GetInstance(app);
             // Account key, API key and interval come from the injected configuration.
             _tracker.StartTracker(config.AccountKey, config.ApiKey, config.TimeInterval);
             _tracker.UserConsent = UserConsent.Granted;
